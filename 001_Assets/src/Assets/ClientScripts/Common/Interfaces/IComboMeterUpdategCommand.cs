@@ -1,0 +1,7 @@
+namespace Mahjong.Shared
+{
+	public interface IComboMeterUpdatingCommand
+	{
+        ComboMeterBuildup ComboMeterBuildup { get; }
+	}
+}

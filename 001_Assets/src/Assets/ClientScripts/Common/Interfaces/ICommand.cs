@@ -1,0 +1,8 @@
+namespace Mahjong.Shared
+{
+	public interface IReversibleCommand
+	{
+        bool Execute();
+        void Reverse();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Mahjong.Shared
+{
+    public interface IProgressBar
+    {
+        float Fill { set; get; }
+    }
+}

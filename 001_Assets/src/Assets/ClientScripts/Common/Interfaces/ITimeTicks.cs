@@ -1,0 +1,7 @@
+namespace Mahjong.Shared
+{
+    public interface ITimeTicks
+    {
+        long TimeTicks { get; set; }
+    }
+}

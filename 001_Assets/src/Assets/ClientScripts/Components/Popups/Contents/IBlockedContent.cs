@@ -1,0 +1,8 @@
+namespace MahjongTaleClient.SharedScripts.Components.Popups.Contents
+{
+    public interface IBlockedContent
+    {
+        bool UsedUnblockingPowerUp { get; set; }
+        string WindowName { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MahjongTaleClient.SharedScripts.Components.UserInterface.ShopWindow
+{
+    public enum ShopTab
+    {
+        Chests,
+        HardCurrency,
+        PowerUpPacks
+    }
+}

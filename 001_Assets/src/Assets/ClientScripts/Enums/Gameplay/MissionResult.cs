@@ -1,0 +1,8 @@
+namespace SharedScripts.Enums.Gameplay
+{
+    public enum MissionResult
+    {
+        Victory,
+        Failure
+    }
+}

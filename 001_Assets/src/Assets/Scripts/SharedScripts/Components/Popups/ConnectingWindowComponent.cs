@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGenerator;
+using Mahjong.Shared;
+
+namespace Mahjong.Client {
+
+    [Scene]
+    [SingleEntity]
+    public class ConnectingWindowComponent : IComponent { }
+}

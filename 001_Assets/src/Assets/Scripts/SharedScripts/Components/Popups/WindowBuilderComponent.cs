@@ -1,0 +1,11 @@
+using Entitas;
+using Mahjong.Shared;
+
+namespace Mahjong.Client {
+
+	[Scene]
+	public class WindowBuilderComponent : IComponent {
+		public IWindowBuilder Window;
+		public int Order;
+	}
+}

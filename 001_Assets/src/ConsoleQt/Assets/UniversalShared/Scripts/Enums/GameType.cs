@@ -1,0 +1,7 @@
+namespace Mahjong.Shared
+{
+    public enum GameType
+    {
+        ClassicSolitaire = 0
+    }
+}

@@ -1,0 +1,8 @@
+namespace Mahjong.Shared
+{
+	public enum JoinUpdateType
+	{
+	    PlayerJoined,
+	    PlayerLeft
+    }
+}

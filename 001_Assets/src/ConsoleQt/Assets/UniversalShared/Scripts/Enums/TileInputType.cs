@@ -1,0 +1,8 @@
+namespace Mahjong.Shared
+{
+    public enum TileInputType
+    {
+        REGULAR,
+        ALTERNATIVE,
+    }
+}

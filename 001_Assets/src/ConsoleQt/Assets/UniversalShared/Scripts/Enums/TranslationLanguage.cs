@@ -1,0 +1,10 @@
+using System;
+
+namespace Mahjong.Shared
+{
+	[Serializable]
+	public enum TranslationLanguage
+	{
+        English
+    }
+}

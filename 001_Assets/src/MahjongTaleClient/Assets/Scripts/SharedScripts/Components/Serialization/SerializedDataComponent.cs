@@ -1,0 +1,10 @@
+using Entitas;
+using Mahjong.Shared;
+
+namespace Mahjong.Shared {
+	
+	[Scene]
+	public class SerializedDataComponent : IComponent {
+		public string data;
+	}
+}

@@ -1,0 +1,11 @@
+using Entitas;
+using MahjongTaleClient.SharedScripts.Services.Physics;
+using UnityEngine;
+
+namespace MahjongTaleClient.Components.Physics {
+
+    [Scene]
+    public class ForceComponent : IComponent {
+        public Vector2 Value;
+    }
+}

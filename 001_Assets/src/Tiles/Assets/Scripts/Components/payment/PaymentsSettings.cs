@@ -1,0 +1,10 @@
+using Entitas;
+using Mahjong.Shared;
+
+namespace Mahjong.Client {
+
+	[PersistentAttribute]
+	public class PaymentsSettings : IComponent {
+		public string paymentsURL;
+	}
+}

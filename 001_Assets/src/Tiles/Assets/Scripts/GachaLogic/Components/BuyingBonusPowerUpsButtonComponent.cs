@@ -1,0 +1,7 @@
+using Entitas;
+
+namespace Mahjong.Client {
+
+    [Scene]
+    public class BuyingBonusPowerUpsButtonComponent : IComponent {}
+}

@@ -1,0 +1,11 @@
+using Entitas;
+using Mahjong.Shared;
+
+namespace Mahjong.Server {
+
+	[PersistentAttribute]
+	public class TransactionVerifierComponent : IComponent {
+		
+		public long transactionInternalId;
+	}
+}

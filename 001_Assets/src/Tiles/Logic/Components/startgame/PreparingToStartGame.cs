@@ -1,0 +1,9 @@
+using Entitas;
+using Mahjong.Shared;
+
+namespace Mahjong.Server {
+
+	[PersistentAttribute]
+	[Scene]
+	public class PreparingToStartGame : IComponent { }
+}

@@ -1,0 +1,12 @@
+using Entitas;
+using Mahjong.Shared;
+
+namespace Mahjong.Client {
+
+    [Scene]
+    public class GameDurationButtonComponent : IComponent {
+
+        public GameDuration duration;
+        public IGameDurationButton button;
+    }
+}

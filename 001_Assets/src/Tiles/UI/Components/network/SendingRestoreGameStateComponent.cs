@@ -1,0 +1,8 @@
+using Entitas;
+using Mahjong.Shared;
+
+namespace Mahjong.Server {
+
+    [PersistentAttribute]
+    public class SendingRestoreGameStateComponent : IComponent { }
+}

@@ -1,0 +1,7 @@
+using Entitas;
+using Mahjong.Shared;
+
+namespace Mahjong.Shared {
+	[PersistentAttribute]
+	public class ToDisconnectComponent : IComponent { }
+}

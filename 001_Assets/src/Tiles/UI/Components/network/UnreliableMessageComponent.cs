@@ -1,0 +1,8 @@
+using Entitas;
+using Mahjong.Shared;
+
+namespace Mahjong.Shared {
+
+    [PersistentAttribute]
+    public class UnreliableMessageComponent : IComponent {}
+}

@@ -1,0 +1,7 @@
+using Entitas;
+using Mahjong.Shared;
+
+namespace Mahjong.Client {
+  [PersistentAttribute]
+  public class UpdateTranslationsFromStreamingAssetsComponent : IComponent {}
+}

@@ -1,0 +1,11 @@
+using Entitas;
+using Mahjong.Shared;
+
+namespace Mahjong.Client {
+
+	[Scene]
+	public class ActivatableComponent : IComponent {
+
+		public IActivatable activatableObject;
+	}
+}

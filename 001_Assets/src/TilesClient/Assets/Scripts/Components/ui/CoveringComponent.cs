@@ -1,0 +1,8 @@
+using Entitas;
+using Mahjong.Shared;
+
+namespace Mahjong.Client {
+
+	[Scene]
+	public class CoveringBackgroundComponent : IComponent { }
+}

@@ -1,0 +1,11 @@
+using Entitas;
+using Mahjong.Shared;
+
+namespace Mahjong.Client {
+	
+	[Scene]
+	public class RefreshableComponent : IComponent {
+		
+		public IRefreshable refreshableObject;
+	}
+}

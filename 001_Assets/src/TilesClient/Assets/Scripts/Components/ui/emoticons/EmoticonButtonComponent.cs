@@ -1,0 +1,10 @@
+using Entitas;
+using Mahjong.Shared;
+
+namespace Mahjong.Client {
+	
+	[Scene]
+	public class EmoticonButtonComponent : IComponent {
+		public IEmoticonButton button;
+	}
+}

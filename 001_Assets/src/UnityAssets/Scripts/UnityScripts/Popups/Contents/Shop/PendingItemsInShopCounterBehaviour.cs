@@ -1,0 +1,48 @@
+using Mahjong.Client;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace UnityScripts.Popups.Contents.Shop
+{   
+    public class PendingItemsInShopCounterBehaviour : MonoBehaviour
+    {
+        private void Awake()
+        {
+            Pools.persistent.GetGroup(PersistentMatcher.GachasToClaim).OnEntityAdded += OnGachasToClaimChanged;
+            UpdateCounter();
+        }
+
+        private void UpdateCounter()
+        {
+            var numberOfPendingItemsInShop = CountPendingItemsInShop();
+
+            if (numberOfPendingItemsInShop == 0)
+            {
+                gameObject.SetActive(false);
+            }
+            else
+            {
+                gameObject.SetActive(true);
+                gameObject.GetComponentInChildren<Text>().text = numberOfPendingItemsInShop.ToString(); ;
+            }
+        }
+
+        public static int CountPendingItemsInShop()
+        {
+            var gachasToClaim = Pools.persistent.GetGroup(PersistentMatcher.GachasToClaim).GetSingleEntity();
+            var value = gachasToClaim.gachasToClaim.gachasToClaimCounts.Sum(e => e.Value);
+            return value;
+        }
+
+        private void OnGachasToClaimChanged(Entitas.Group group, Entitas.Entity entity, int index, Entitas.IComponent component)
+        {
+            UpdateCounter();
+        }
+
+        private void OnDestroy()
+        {
+            Pools.persistent.GetGroup(PersistentMatcher.GachasToClaim).OnEntityAdded -= OnGachasToClaimChanged;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Pelsara.Connector
+{
+    public interface IPlatformIntegration
+    {
+        void ExecuteAsync(Action action, TimeSpan? delay = null);
+        void ExecuteLoopedAsync(TimeSpan interval, Func<bool> coroutine);
+        void Log(string message);
+    }
+}

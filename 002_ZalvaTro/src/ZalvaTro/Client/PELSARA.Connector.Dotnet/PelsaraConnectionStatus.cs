@@ -1,0 +1,12 @@
+namespace Pelsara.Connector
+{
+    public enum PelsaraConnectionStatus
+    {
+        Closed,
+        Connecting,
+        Connected,
+        Reconnecting,
+        Redirecting,
+        TestingConnection
+    }
+}

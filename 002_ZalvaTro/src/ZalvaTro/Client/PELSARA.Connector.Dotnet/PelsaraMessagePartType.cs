@@ -1,0 +1,12 @@
+namespace Pelsara.Connector
+{
+    public enum PelsaraMessagePartType
+    {
+        String,
+        Integer,
+        UnsignedInteger,
+        Short,
+        UnsignedShort,
+        UnsignedLong
+    }
+}

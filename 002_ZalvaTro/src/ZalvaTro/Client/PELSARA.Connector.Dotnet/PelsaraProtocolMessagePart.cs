@@ -1,0 +1,8 @@
+namespace Pelsara.Connector
+{
+    public class PelsaraProtocolMessagePart
+    {
+        public PelsaraMessagePartType Type { get; set; }
+        public object Value { get; set; }
+    }
+}

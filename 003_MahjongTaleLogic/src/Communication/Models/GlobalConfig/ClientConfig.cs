@@ -1,0 +1,7 @@
+namespace MahjongTaleLogic.Communication.Models.GlobalConfig
+{
+    public class ClientConfig
+    {
+        public int AdGachaOpenInterval { get; set; }
+    }
+}

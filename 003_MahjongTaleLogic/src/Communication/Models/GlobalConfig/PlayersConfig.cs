@@ -1,0 +1,7 @@
+namespace MahjongTaleLogic.Communication.Models.GlobalConfig
+{
+    public class PlayersConfiguration
+    {
+        public int AvatarsCount { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MahjongTaleLogic.Communication.Enumerations
+{
+    public enum AdPlacement
+    {
+        ResultScreen,
+        Shop,
+        EnergyRefill,
+    }
+}

@@ -1,0 +1,9 @@
+namespace MahjongTaleLogic.Communication.Enumerations.Affiliate
+{
+    public enum IntegrationType
+    {
+        Unknown = -1,
+
+        Native,
+    }
+}

@@ -1,0 +1,23 @@
+namespace MahjongTaleLogic.Communication.Enumerations
+{
+    public enum AssetBundleType
+    {
+        TileSymbol,
+
+        TileBackground,
+
+        AvatarFrames,
+
+        GameBackground,
+
+        GachaCreature,
+
+        GameUI,
+
+        BoardBackground,
+
+        Emoticon,
+
+        MissionTypes,
+    }
+}

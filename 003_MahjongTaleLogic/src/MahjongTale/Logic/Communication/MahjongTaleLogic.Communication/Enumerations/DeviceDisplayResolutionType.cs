@@ -1,0 +1,8 @@
+namespace MahjongTaleLogic.Communication.Enumerations
+{
+    public enum DeviceDisplayResolutionType
+    {
+        SD,
+        HD
+    }
+}

@@ -1,0 +1,12 @@
+namespace MahjongTaleLogic.Communication.Enumerations
+{
+    public enum GameModeStrategyType
+    {
+        LimitedMoves,
+        LimitedTimeSingleplayer,
+        CollectAllTiles,
+        CollectTilesWithSymbol,
+        LimitedTimeMultiplayer,
+        Blocked
+    }
+}

@@ -1,0 +1,9 @@
+namespace MahjongTaleLogic.Communication.Enumerations
+{
+    public enum NewPlayerFlag
+    {
+        OldPlayer,
+        NewPlayer,
+        NewPlayerOnPlatform
+    }
+}

@@ -1,0 +1,17 @@
+namespace MahjongTaleLogic.Communication.Enumerations
+{
+    public enum PowerUpType
+    {
+        Reshuffle,
+        ReverseMove,
+        Hint,
+        ClearBoard,
+        Fire,
+        Rain,
+        Tornado,
+        ShowInteractive,
+        Bomb,
+        Stain,
+        AutoCollect
+    }
+}

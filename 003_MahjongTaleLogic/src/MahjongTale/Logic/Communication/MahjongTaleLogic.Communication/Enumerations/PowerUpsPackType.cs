@@ -1,0 +1,11 @@
+namespace MahjongTaleLogic.Communication.Enumerations
+{
+    public enum PowerUpsPackType
+    {
+        BombsBasic = 0,
+        ReshufflesBasic = 1,
+        HintsBasic = 2,
+        MediumPack = 3,
+        HugePack = 4,
+    }
+}
