@@ -4,8 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Ionic.Zlib;
+using MahjongTaleLogic.Communication.Pelsara.Exceptions;
 
-namespace Pelsara.Connector
+namespace MahjongTaleLogic.Communication.Pelsara.Exceptions
 {
     public class CorruptedMessageException : Exception
     {
@@ -14,7 +15,10 @@ namespace Pelsara.Connector
         {
         }
     }
-    
+}
+
+namespace Pelsara.Connector
+{
     public class PelsaraProtocolMessageProcessor
     {
         public byte[] Process(PelsaraProtocolMessage message)

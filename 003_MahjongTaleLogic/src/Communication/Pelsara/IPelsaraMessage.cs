@@ -1,0 +1,6 @@
+namespace MahjongTaleLogic.Communication.Pelsara
+{
+    public interface IPelsaraMessage
+    {
+    }
+}
