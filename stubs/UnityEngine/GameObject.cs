@@ -20,6 +20,8 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return this; } }
 
+		public int layer { get; set; }
+
 		public Transform transform { get { return (Transform)_components[0]; } }
 
 		public bool activeInHierarchy

@@ -57,5 +57,11 @@ namespace UnityEngine
 		{
 			_bools[name] = value;
 		}
+
+		// nothing animates here: a trigger is only recorded
+		public void SetTrigger(string name)
+		{
+			_bools[name] = true;
+		}
 	}
 }

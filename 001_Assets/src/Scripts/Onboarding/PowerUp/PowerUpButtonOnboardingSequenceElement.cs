@@ -6,7 +6,7 @@ namespace MahjongTaleClient.Onboarding
   public class PowerUpButtonOnboardingSequenceElement : BasePowerUpFromButtonOnboardingSequenceElement
   {
     public PowerUpButtonOnboardingSequenceElement()
-      : base(OverlayOnboardingTrigger.PowerupButton, null)
+      : base(OverlayOnboardingTrigger.UsingPowerUpFromButton, null)
     {
     }
   }

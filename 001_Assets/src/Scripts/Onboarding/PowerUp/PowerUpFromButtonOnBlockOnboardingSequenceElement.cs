@@ -14,7 +14,7 @@ namespace MahjongTaleClient.Onboarding
     private bool _didLaunchOnboarding;
 
     public PowerUpFromButtonOnBlockOnboardingSequenceElement()
-      : base(OverlayOnboardingTrigger.PowerupOnBlockedTile, null)
+      : base(OverlayOnboardingTrigger.UsingPowerUpFromButtonWhenBlocked, null)
     {
     }
 

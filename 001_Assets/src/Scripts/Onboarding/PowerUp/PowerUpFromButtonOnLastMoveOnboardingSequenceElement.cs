@@ -10,7 +10,7 @@ namespace MahjongTaleClient.Onboarding
   public class PowerUpFromButtonOnLastMoveOnboardingSequenceElement : BasePowerUpFromButtonOnboardingSequenceElement
   {
     public PowerUpFromButtonOnLastMoveOnboardingSequenceElement()
-      : base(OverlayOnboardingTrigger.PowerupOnLastMove, null)
+      : base(OverlayOnboardingTrigger.UsingPowerUpFromButtonOnLastMove, null)
     {
     }
 

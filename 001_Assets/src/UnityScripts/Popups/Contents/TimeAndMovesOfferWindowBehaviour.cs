@@ -14,6 +14,7 @@ using MahjongTaleLogic.Communication;
 using MahjongTaleLogic.Communication.Enumerations;
 using MahjongTaleLogic.Communication.Messages.Gameplay.PowerUps;
 using MahjongTaleLogic.Communication.Models.GlobalConfig;
+using SharedScripts.Enums.Gameplay;
 using UnityEngine;
 using UnityEngine.UI;
 

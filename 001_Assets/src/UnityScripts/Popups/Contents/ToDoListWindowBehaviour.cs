@@ -7,6 +7,7 @@ using MahjongTaleClient.SharedScripts.Systems.UserInterface;
 using MahjongTaleClient.UnityScripts.Extensions;
 using MahjongTaleClient.UnityScripts.HelperScripts;
 using MahjongTaleLogic.Communication;
+using MahjongTaleLogic.Communication.Enumerations;
 using MahjongTaleLogic.Communication.Models.Gamestate;
 using MahjongTaleLogic.Communication.Models.GlobalConfig;
 using UnityEngine;

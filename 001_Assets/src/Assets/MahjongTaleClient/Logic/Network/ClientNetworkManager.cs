@@ -16,6 +16,7 @@ using MahjongTaleClient.Configuration;
 using MahjongTaleClient.ExtensionsMethods;
 using MahjongTaleClient.SharedScripts.Components.Network;
 using MahjongTaleClient.SharedScripts.Utilities;
+using MahjongTaleLogic.Communication.Enumerations;
 using MahjongTaleLogic.Communication.Messages;
 using MahjongTaleLogic.Communication.Messages.Gameplay.Debug;
 using MahjongTaleLogic.Communication.Messages.Gameplay.PowerUps;
@@ -189,7 +190,7 @@ namespace MahjongTaleClient.Network {
                 ReconnectAttempts = ReconnectAttempts,
                 ReconnectInterval = TimeSpan.FromSeconds(ReconnectIntervalsSeconds),
                 InactivityTimeout = TimeSpan.FromSeconds(InactivityTimeoutSeconds),
-                Verbosity = VerboseConnectorLogs ? LoggingLevel.Full : LoggingLevel.Basic,
+                Verbosity = VerboseConnectorLogs ? LoggingLevel.Verbose : LoggingLevel.Normal,
                 BreakConnectionOnPingTimeout = BreakConnectionOnPingTimeout
             };
 
@@ -442,7 +443,7 @@ namespace MahjongTaleClient.Network {
         private void OnValidate() {
             if (_pelsaraConnector != null) {
                 _pelsaraConnector.EnableLogging = LogPelsaraConnectorOutput;
-                _pelsaraConnector.Verbosity = VerboseConnectorLogs ? LoggingLevel.Full : LoggingLevel.Basic;
+                _pelsaraConnector.Verbosity = VerboseConnectorLogs ? LoggingLevel.Verbose : LoggingLevel.Normal;
                 _pelsaraConnector.BreakConnectionOnPingTimeout = BreakConnectionOnPingTimeout;
                 _pelsaraConnector.ReconnectAttempts = ReconnectAttempts;
                 _pelsaraConnector.ReconnectInterval = TimeSpan.FromSeconds(ReconnectIntervalsSeconds);

@@ -46,7 +46,7 @@ namespace Mahjong.Client
         {
             var count = 0;
             foreach (var strategy in missionConfiguration.Strategies)
-                if (strategy.Type == MahjongTaleLogic.Communication.Enumerations.GameModeStrategyType.CollectTilesById
+                if (strategy.Type == MahjongTaleLogic.Communication.Enumerations.GameModeStrategyType.CollectTilesWithSymbol
                 ||  strategy.Type == MahjongTaleLogic.Communication.Enumerations.GameModeStrategyType.CollectAllTiles)
                 {
                     var strategyView = Instantiate(PrefabsUtility.GetPrefabs().CollectStrategyView, missionIconsParent)
@@ -61,7 +61,7 @@ namespace Mahjong.Client
                 CollectSummaryLabel.text = IdsUtility.GetTextFromIds("IDS_COLLECT_ALL_TILES");
                 return;
             }
-            var collectSelected = missionConfiguration.Strategies.Any(s => s.Type == MahjongTaleLogic.Communication.Enumerations.GameModeStrategyType.CollectTilesById);
+            var collectSelected = missionConfiguration.Strategies.Any(s => s.Type == MahjongTaleLogic.Communication.Enumerations.GameModeStrategyType.CollectTilesWithSymbol);
             if (collectSelected)
             {
                 CollectSummaryLabel.text = IdsUtility.GetTextFromIds("IDS_COLLECT_THESE_TILES");

@@ -32,7 +32,7 @@ namespace Mahjong.Client
 			var collectSelectedTileStrategies = new List<GameModeStrategyConfiguration>();
 			foreach (var strategy in missionConfiguration.Strategies)
 			{
-				if (strategy.Type == GameModeStrategyType.CollectTilesById)
+				if (strategy.Type == GameModeStrategyType.CollectTilesWithSymbol)
 				{
 					collectSelectedTileStrategies.Add(strategy);
 				}

@@ -41,7 +41,7 @@ namespace MahjongTaleClient.UnityScripts.Popups.Contents
 
 		private void InitializeWindow()
 		{
-			Pools.scene.CreateEntity().AddCollectionsTabOpening(GachaItemType.Tile);
+			Pools.scene.CreateEntity().AddCollectionsTabOpening(GachaItemType.TileBackground);
 		}
 
 		private void OnDestroy()

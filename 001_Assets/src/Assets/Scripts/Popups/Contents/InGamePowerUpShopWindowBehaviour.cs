@@ -64,7 +64,7 @@ namespace UnityScripts.Popups.Contents
                 return;
             }
             
-            var userGems = InventoryUtility.GetResource(ResourceType.Gems);
+            var userGems = InventoryUtility.GetResource(ResourceType.HardCurrency);
             if (userGems < _price)
             {
                 ClientInventoryUtility.OfferHardCurrencyPurchase(_price);

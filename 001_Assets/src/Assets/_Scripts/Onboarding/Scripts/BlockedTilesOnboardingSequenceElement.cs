@@ -16,7 +16,7 @@ namespace MahjongTaleClient.Onboarding
     private bool _alreadyFetched;
 
     public BlockedTilesOnboardingSequenceElement()
-      : base(OverlayOnboardingTrigger.ActiveTiles, null)
+      : base(OverlayOnboardingTrigger.PairingBlockedTiles, null)
     {
     }
 

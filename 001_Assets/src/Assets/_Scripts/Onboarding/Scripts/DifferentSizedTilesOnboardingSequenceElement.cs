@@ -14,7 +14,7 @@ namespace MahjongTaleClient.Onboarding
     private bool _alreadyFetched;
 
     public DifferentSizedTilesOnboardingSequenceElement()
-      : base(OverlayOnboardingTrigger.DifferentSizedTiles, null)
+      : base(OverlayOnboardingTrigger.CollectingTilesOfDifferentSizes, null)
     {
     }
 

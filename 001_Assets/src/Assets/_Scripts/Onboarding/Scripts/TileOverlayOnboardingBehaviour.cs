@@ -18,7 +18,7 @@ namespace MahjongTaleClient.Onboarding
       _tilesToHighlight = tilesToHighlight;
       SetupCameras();
       windowStructure.Contents.First().SetText(onBoardingText);
-      windowStructure.Contents.First().MoveToActive(_windowTransitionAnimationTime);
+      windowStructure.Contents.First().MoveToActive(_windowTransitionAnimationTime, true);
 
       Pools.persistent.coroutineRunner.runner.StartCoroutineProxy(MoveTilesToForeground());
 

@@ -29,7 +29,7 @@ namespace MahjongTaleClient.UnityScripts.Popups.Contents.Buttons
             if (!pricesByType.ContainsKey(_type))
                 return;
             var price = pricesByType[_type];
-            var userGems = InventoryUtility.GetResource(ResourceType.Gems);
+            var userGems = InventoryUtility.GetResource(ResourceType.HardCurrency);
             if (userGems < price)
             {
                 ClientInventoryUtility.OfferHardCurrencyPurchase(price);

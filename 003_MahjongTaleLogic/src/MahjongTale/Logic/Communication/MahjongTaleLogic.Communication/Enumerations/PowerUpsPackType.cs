@@ -7,5 +7,6 @@ namespace MahjongTaleLogic.Communication.Enumerations
         HintsBasic = 2,
         MediumPack = 3,
         HugePack = 4,
+        Extra = 5,
     }
 }

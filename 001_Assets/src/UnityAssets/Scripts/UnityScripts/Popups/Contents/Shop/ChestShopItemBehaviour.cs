@@ -21,7 +21,7 @@ namespace UnityScripts.Popups.Contents.Shop
     {
         private const string DEFAULT_TITLE_PREVIEW = "FLOOR CHEST";
         private const string DEFAULT_TITLE_IDS = "IDS_SHOP_CHESTS_FLOOR";
-        private const GachaType DEFAULT_CHEST_TYPE = GachaType.Free;
+        private const GachaType DEFAULT_CHEST_TYPE = GachaType.FloorReward;
         private const string MAX_VALUE = "IDS_MAX";
         
         [SerializeField]
@@ -109,7 +109,7 @@ namespace UnityScripts.Popups.Contents.Shop
             }
             else
             {
-                var maxResourceLimit = InventoryUtility.GetMaxResourceLimit(ResourceType.Hearts);
+                var maxResourceLimit = InventoryUtility.GetMaxResourceLimit(ResourceType.EnergyPoints);
                 if (heartsAmount < maxResourceLimit)
                 {
                     _heartsItem.GetComponentInChildren<Text>().text = heartsAmount.ToString();
@@ -156,13 +156,13 @@ namespace UnityScripts.Popups.Contents.Shop
             var analyticsParameters = new AnalyticsParameters();
             int price;
             string currency;
-            if (gachaType == GachaType.Ad)
+            if (gachaType == GachaType.Advertisement)
             {
                 price = 1;
                 currency = "Ad";
             }
 
-            if (gachaType == GachaType.Free)
+            if (gachaType == GachaType.FloorReward)
             {
                 price = 1;
                 currency = "Free";
@@ -173,7 +173,7 @@ namespace UnityScripts.Popups.Contents.Shop
                 if (gachaCosts.ContainsKey(gachaType))
                 {
                     price = gachaCosts[gachaType].amount;
-                    currency = gachaCosts[gachaType].type == ResourceType.Coins ? "Coins" : gachaCosts[gachaType].type.ToString();
+                    currency = gachaCosts[gachaType].type == ResourceType.HardCurrency ? "Coins" : gachaCosts[gachaType].type.ToString();
                 }
                 else
                 {

@@ -107,7 +107,7 @@ namespace UnityScripts.Popups.Contents.Shop
         [UsedImplicitly]
         public void Purchase()
         {
-            var coins = InventoryUtility.GetResource(ResourceType.Coins);
+            var coins = InventoryUtility.GetResource(ResourceType.HardCurrency);
             if (coins < _packConfig.PackPrice)
             {
                 ClientInventoryUtility.OfferHardCurrencyPurchase(_packConfig.PackPrice);

@@ -135,8 +135,8 @@ namespace MahjongTaleClient.UnityScripts.Popups.Contents.Shop
             if (inventory != null)
             {
                 var resources = inventory.resources.values;
-                analyticsParameters.Add("Coins", resources[MahjongTaleLogic.Communication.Enumerations.ResourceType.Coins]);
-                analyticsParameters.Add("Energy", resources[MahjongTaleLogic.Communication.Enumerations.ResourceType.Hearts]);
+                analyticsParameters.Add("Coins", resources[MahjongTaleLogic.Communication.Enumerations.ResourceType.HardCurrency]);
+                analyticsParameters.Add("Energy", resources[MahjongTaleLogic.Communication.Enumerations.ResourceType.EnergyPoints]);
             }
 
             var entity = Pools.persistent.CreateEntity();

@@ -1,0 +1,7 @@
+namespace Mahjong.Client
+{
+	public interface IRefreshable
+	{
+		void Refresh();
+	}
+}

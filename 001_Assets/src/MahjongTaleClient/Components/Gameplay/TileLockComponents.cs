@@ -1,0 +1,7 @@
+using Entitas;
+
+namespace MahjongTaleClient.SharedScripts.Components.Gameplay.Tile {
+
+	[Scene]
+	public class LockedComponent : IComponent { }
+}

@@ -1,0 +1,7 @@
+using Entitas;
+
+namespace MahjongTaleClient.Components.Gamestate {
+
+	[PersistentAttribute]
+	public class EnergyTimerComponent : IComponent { }
+}

@@ -1,0 +1,7 @@
+using Entitas;
+
+namespace MahjongTaleClient.SharedScripts.Components.Gamestate.PowerUps {
+
+	[Scene]
+	public class PowerUpsUsedDuringMissionComponent : IComponent { }
+}

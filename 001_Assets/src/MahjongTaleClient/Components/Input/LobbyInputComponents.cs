@@ -1,0 +1,7 @@
+using Entitas;
+
+namespace MahjongTaleClient.Components.Input {
+
+	[Scene]
+	public class LobbyInputComponent : IComponent { }
+}

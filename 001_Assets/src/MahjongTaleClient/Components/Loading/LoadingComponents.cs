@@ -1,0 +1,7 @@
+using Entitas;
+
+namespace MahjongTaleClient.Components.Loading {
+
+	[PersistentAttribute]
+	public class FinishingLoginProgressComponent : IComponent { }
+}

@@ -1,0 +1,7 @@
+using Entitas;
+
+namespace MahjongTaleClient.Components.Lobby {
+
+	[Scene]
+	public class LobbyCameraComponent : IComponent { }
+}

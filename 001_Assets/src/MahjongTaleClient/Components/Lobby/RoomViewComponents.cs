@@ -1,0 +1,7 @@
+using Entitas;
+
+namespace MahjongTaleClient.SharedScripts.Components.Lobby {
+
+	[Scene]
+	public class RoomViewComponent : IComponent { }
+}

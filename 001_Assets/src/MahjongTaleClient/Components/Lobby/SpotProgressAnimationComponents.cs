@@ -1,0 +1,7 @@
+using Entitas;
+
+namespace SharedScripts.Components.Lobby {
+
+	[PersistentAttribute]
+	public class PendingSpotProgressAnimationComponent : IComponent { }
+}

@@ -1,0 +1,7 @@
+using Entitas;
+
+namespace MahjongTaleClient.Components.Gameplay.Onboarding {
+
+	[Scene]
+	public class OnboardingPointerComponent : IComponent { }
+}

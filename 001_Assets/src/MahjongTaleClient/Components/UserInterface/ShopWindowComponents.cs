@@ -1,0 +1,14 @@
+using Entitas;
+
+namespace MahjongTaleClient.SharedScripts.Components.UserInterface.ShopWindow {
+
+	[Scene]
+	public class InitialShopTabComponent : IComponent {
+		public ShopTab Tab;
+	}
+
+	[Scene]
+	public class ShopTabsToDisableComponent : IComponent {
+		public ShopTab[] Tabs;
+	}
+}

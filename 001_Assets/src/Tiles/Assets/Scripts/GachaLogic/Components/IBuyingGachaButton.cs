@@ -1,0 +1,4 @@
+namespace Mahjong.Client {
+
+    public interface IBuyingGachaButton { }
+}

@@ -1,0 +1,8 @@
+namespace Mahjong.Client {
+
+    public interface IChoosable { }
+
+    public interface IGameDurationButton { }
+
+    public interface IPrematchingWindow { }
+}

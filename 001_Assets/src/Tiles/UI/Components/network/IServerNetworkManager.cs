@@ -1,0 +1,4 @@
+namespace Mahjong.Server {
+
+    public interface IServerNetworkManager { }
+}

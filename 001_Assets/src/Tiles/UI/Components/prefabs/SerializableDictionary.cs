@@ -1,0 +1,8 @@
+using System;
+using System.Collections.Generic;
+
+namespace Mahjong.Client {
+
+	[Serializable]
+	public class SerializableDictionary<TKey, TValue> : Dictionary<TKey, TValue> { }
+}

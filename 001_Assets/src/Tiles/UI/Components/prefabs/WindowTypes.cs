@@ -1,0 +1,10 @@
+namespace Mahjong.Client {
+
+	public enum WindowType {
+		Error
+	}
+
+	public enum WindowContentType { }
+
+	public enum WindowButtonType { }
+}

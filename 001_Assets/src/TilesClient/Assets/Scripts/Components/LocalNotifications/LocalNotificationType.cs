@@ -1,0 +1,6 @@
+namespace Mahjong.Client {
+
+    public enum LocalNotificationType {
+        AdChestAvailable
+    }
+}

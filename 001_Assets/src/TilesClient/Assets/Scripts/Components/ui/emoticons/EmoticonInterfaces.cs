@@ -1,0 +1,6 @@
+namespace Mahjong.Client {
+
+	public interface IEmoticonBar { }
+
+	public interface IEmoticonButton { }
+}

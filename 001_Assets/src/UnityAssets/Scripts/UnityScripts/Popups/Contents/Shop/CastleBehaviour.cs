@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Mahjong.Client
+{
+    public class CastleBehaviour : MonoBehaviour
+    {
+    }
+}

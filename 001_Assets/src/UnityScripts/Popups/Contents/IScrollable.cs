@@ -1,0 +1,8 @@
+namespace Mahjong.Client
+{
+  public interface IScrollable
+  {
+    float ScrollToElement(int id);
+    float ScrollToPosition(float position);
+  }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Mahjong.Client
+{
+  [Serializable]
+  public class NicknameLengthSettings
+  {
+    public int Min;
+    public int Max;
+  }
+}
