@@ -27,6 +27,14 @@ namespace DG.Tweening {
 			return killed;
 		}
 
+		public static int KillAll() {
+			var playing = TweenManager.Playing();
+			foreach (var tween in playing) {
+				TweenManager.Kill(tween);
+			}
+			return playing.Length;
+		}
+
 		public static bool IsTweening(object targetOrId, bool alsoCheckIfIsPlaying = false) {
 			foreach (var tween in TweenManager.Playing()) {
 				if (Equals(tween.target, targetOrId)) {

@@ -16,6 +16,12 @@ namespace UnityEngine
 
 		// The client's version; the host may set it (Unity reads it from the player settings).
 		public static string version { get; set; } = "1.0.0";
+
+		// The files that ship with the client: StreamingAssets beside the program.
+		public static string streamingAssetsPath
+		{
+			get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StreamingAssets"); }
+		}
 	}
 
 	public static class Debug

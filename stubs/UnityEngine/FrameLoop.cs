@@ -48,6 +48,17 @@ namespace UnityEngine
 			DestroyQueued();
 		}
 
+		// Host hook: ends the scene, everything in it and every prefab, as when the player quits.
+		public static void DestroyAll()
+		{
+			foreach (var go in Objects.ToArray())
+			{
+				if ((object)go.transform._parent == null) QueueDestroy(go);
+			}
+			DestroyQueued();
+			Coroutines.Clear();
+		}
+
 		// Host hook: takes root and its children out of the scene, as a prefab asset: they get no messages, no Update,
 		// are not found by GameObject.Find or FindObjectOfType(s), and serve as originals for Instantiate (whose copies
 		// are in the scene). Build prefabs by parenting children to the root before adding their scripts.

@@ -57,7 +57,9 @@ namespace Mahjong.Client {
 	}
 
 	[Scene]
-	public class WindowContentComponent : IComponent { }
+	public class WindowContentComponent : IComponent {
+		public WindowContentType type;
+	}
 
 	[Scene]
 	public class WindowCreatingComponent : IComponent { }

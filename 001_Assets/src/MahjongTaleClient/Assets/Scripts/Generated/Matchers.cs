@@ -270,6 +270,19 @@ public partial class PersistentMatcher {
 		}
 	}
 
+	static IMatcher _matcherInventoryUpdateMessage;
+
+	public static IMatcher InventoryUpdateMessage {
+		get {
+			if (_matcherInventoryUpdateMessage == null) {
+				var matcher = (Matcher)Matcher.AllOf(PersistentComponentIds.InventoryUpdateMessage);
+				matcher.componentNames = PersistentComponentIds.componentNames;
+				_matcherInventoryUpdateMessage = matcher;
+			}
+			return _matcherInventoryUpdateMessage;
+		}
+	}
+
 	static IMatcher _matcherLocalConfig;
 
 	public static IMatcher LocalConfig {
@@ -374,6 +387,19 @@ public partial class PersistentMatcher {
 		}
 	}
 
+	static IMatcher _matcherPlayersCollectionsMessage;
+
+	public static IMatcher PlayersCollectionsMessage {
+		get {
+			if (_matcherPlayersCollectionsMessage == null) {
+				var matcher = (Matcher)Matcher.AllOf(PersistentComponentIds.PlayersCollectionsMessage);
+				matcher.componentNames = PersistentComponentIds.componentNames;
+				_matcherPlayersCollectionsMessage = matcher;
+			}
+			return _matcherPlayersCollectionsMessage;
+		}
+	}
+
 	static IMatcher _matcherPowerUpPacksInventory;
 
 	public static IMatcher PowerUpPacksInventory {
@@ -423,6 +449,19 @@ public partial class PersistentMatcher {
 				_matcherPrefabs = matcher;
 			}
 			return _matcherPrefabs;
+		}
+	}
+
+	static IMatcher _matcherProfileUpdateMessage;
+
+	public static IMatcher ProfileUpdateMessage {
+		get {
+			if (_matcherProfileUpdateMessage == null) {
+				var matcher = (Matcher)Matcher.AllOf(PersistentComponentIds.ProfileUpdateMessage);
+				matcher.componentNames = PersistentComponentIds.componentNames;
+				_matcherProfileUpdateMessage = matcher;
+			}
+			return _matcherProfileUpdateMessage;
 		}
 	}
 
@@ -514,6 +553,19 @@ public partial class PersistentMatcher {
 				_matcherTranslatedTexts = matcher;
 			}
 			return _matcherTranslatedTexts;
+		}
+	}
+
+	static IMatcher _matcherUpdateTranslationsFromStreamingAssets;
+
+	public static IMatcher UpdateTranslationsFromStreamingAssets {
+		get {
+			if (_matcherUpdateTranslationsFromStreamingAssets == null) {
+				var matcher = (Matcher)Matcher.AllOf(PersistentComponentIds.UpdateTranslationsFromStreamingAssets);
+				matcher.componentNames = PersistentComponentIds.componentNames;
+				_matcherUpdateTranslationsFromStreamingAssets = matcher;
+			}
+			return _matcherUpdateTranslationsFromStreamingAssets;
 		}
 	}
 
@@ -754,6 +806,19 @@ public partial class SceneMatcher {
 		}
 	}
 
+	static IMatcher _matcherRefreshable;
+
+	public static IMatcher Refreshable {
+		get {
+			if (_matcherRefreshable == null) {
+				var matcher = (Matcher)Matcher.AllOf(SceneComponentIds.Refreshable);
+				matcher.componentNames = SceneComponentIds.componentNames;
+				_matcherRefreshable = matcher;
+			}
+			return _matcherRefreshable;
+		}
+	}
+
 	static IMatcher _matcherRemainingMovesCounter;
 
 	public static IMatcher RemainingMovesCounter {
@@ -803,6 +868,32 @@ public partial class SceneMatcher {
 				_matcherTile = matcher;
 			}
 			return _matcherTile;
+		}
+	}
+
+	static IMatcher _matcherWindow;
+
+	public static IMatcher Window {
+		get {
+			if (_matcherWindow == null) {
+				var matcher = (Matcher)Matcher.AllOf(SceneComponentIds.Window);
+				matcher.componentNames = SceneComponentIds.componentNames;
+				_matcherWindow = matcher;
+			}
+			return _matcherWindow;
+		}
+	}
+
+	static IMatcher _matcherWindowCreating;
+
+	public static IMatcher WindowCreating {
+		get {
+			if (_matcherWindowCreating == null) {
+				var matcher = (Matcher)Matcher.AllOf(SceneComponentIds.WindowCreating);
+				matcher.componentNames = SceneComponentIds.componentNames;
+				_matcherWindowCreating = matcher;
+			}
+			return _matcherWindowCreating;
 		}
 	}
 }

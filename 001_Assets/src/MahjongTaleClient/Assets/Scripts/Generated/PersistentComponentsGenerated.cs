@@ -37,6 +37,15 @@ namespace Entitas {
 
 	public partial class Entity {
 		public Mahjong.Shared.CashPacksComponent cashPacks { get { return (Mahjong.Shared.CashPacksComponent)GetComponent(PersistentComponentIds.CashPacks); } }
+
+		public Entity ReplaceCashPacks(string newDefaultWindowTitle, string newDefaultWindowDescription, System.Collections.Generic.Dictionary<int, MahjongTaleLogic.Communication.Models.GlobalConfig.CashPackConfiguration> newPacks) {
+			var component = CreateComponent<Mahjong.Shared.CashPacksComponent>(PersistentComponentIds.CashPacks);
+			component.defaultWindowTitle = newDefaultWindowTitle;
+			component.defaultWindowDescription = newDefaultWindowDescription;
+			component.packs = newPacks;
+			ReplaceComponent(PersistentComponentIds.CashPacks, component);
+			return this;
+		}
 	}
 
 	public partial class Entity {
@@ -85,6 +94,8 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public Mahjong.Client.ClientNetworkManagerComponent clientNetworkManager { get { return (Mahjong.Client.ClientNetworkManagerComponent)GetComponent(PersistentComponentIds.ClientNetworkManager); } }
+
 		public Entity AddClientNetworkManager(MahjongTaleClient.Network.ClientNetworkManager newManager) {
 			var component = CreateComponent<Mahjong.Client.ClientNetworkManagerComponent>(PersistentComponentIds.ClientNetworkManager);
 			component.manager = newManager;
@@ -203,12 +214,50 @@ namespace Entitas {
 
 	public partial class Entity {
 		public Mahjong.Client.CoroutineRunnerComponent coroutineRunner { get { return (Mahjong.Client.CoroutineRunnerComponent)GetComponent(PersistentComponentIds.CoroutineRunner); } }
+
+		public Entity AddCoroutineRunner(Mahjong.Client.CoroutineRunner newRunner) {
+			var component = CreateComponent<Mahjong.Client.CoroutineRunnerComponent>(PersistentComponentIds.CoroutineRunner);
+			component.runner = newRunner;
+			return AddComponent(PersistentComponentIds.CoroutineRunner, component);
+		}
 	}
 
 	public partial class Pool {
 		public Entity coroutineRunnerEntity { get { return GetGroup(PersistentMatcher.CoroutineRunner).GetSingleEntity(); } }
 
 		public Mahjong.Client.CoroutineRunnerComponent coroutineRunner { get { return coroutineRunnerEntity.coroutineRunner; } }
+
+		public bool hasCoroutineRunner { get { return coroutineRunnerEntity != null; } }
+
+		public Entity SetCoroutineRunner(Mahjong.Client.CoroutineRunner newRunner) {
+			if (hasCoroutineRunner) {
+				throw new System.Exception("Could not set coroutineRunner!\n" + this + " already has an entity with Mahjong.Client.CoroutineRunnerComponent!\n" +
+					"You should check if the pool already has a coroutineRunnerEntity before setting it or use pool.ReplaceCoroutineRunner().");
+			}
+			var entity = CreateEntity();
+			entity.AddCoroutineRunner(newRunner);
+			return entity;
+		}
+	}
+
+	public partial class Entity {
+		public bool isCurrentPlayer {
+			get { return HasComponent(PersistentComponentIds.CurrentPlayer); }
+			set {
+				if (value != isCurrentPlayer) {
+					if (value) {
+						AddComponent(PersistentComponentIds.CurrentPlayer, new Mahjong.Shared.CurrentPlayerComponent());
+					} else {
+						RemoveComponent(PersistentComponentIds.CurrentPlayer);
+					}
+				}
+			}
+		}
+
+		public Entity IsCurrentPlayer(bool value) {
+			isCurrentPlayer = value;
+			return this;
+		}
 	}
 
 	public partial class Entity {
@@ -253,12 +302,47 @@ namespace Entitas {
 
 	public partial class Entity {
 		public MahjongTaleClient.SharedScripts.Components.Shop.EnergyRefillPriceComponent energyRefillPrice { get { return (MahjongTaleClient.SharedScripts.Components.Shop.EnergyRefillPriceComponent)GetComponent(PersistentComponentIds.EnergyRefillPrice); } }
+
+		public Entity AddEnergyRefillPrice(int newPrice) {
+			var component = CreateComponent<MahjongTaleClient.SharedScripts.Components.Shop.EnergyRefillPriceComponent>(PersistentComponentIds.EnergyRefillPrice);
+			component.price = newPrice;
+			return AddComponent(PersistentComponentIds.EnergyRefillPrice, component);
+		}
+
+		public Entity ReplaceEnergyRefillPrice(int newPrice) {
+			var component = CreateComponent<MahjongTaleClient.SharedScripts.Components.Shop.EnergyRefillPriceComponent>(PersistentComponentIds.EnergyRefillPrice);
+			component.price = newPrice;
+			ReplaceComponent(PersistentComponentIds.EnergyRefillPrice, component);
+			return this;
+		}
 	}
 
 	public partial class Pool {
 		public Entity energyRefillPriceEntity { get { return GetGroup(PersistentMatcher.EnergyRefillPrice).GetSingleEntity(); } }
 
 		public MahjongTaleClient.SharedScripts.Components.Shop.EnergyRefillPriceComponent energyRefillPrice { get { return energyRefillPriceEntity.energyRefillPrice; } }
+
+		public bool hasEnergyRefillPrice { get { return energyRefillPriceEntity != null; } }
+
+		public Entity SetEnergyRefillPrice(int newPrice) {
+			if (hasEnergyRefillPrice) {
+				throw new System.Exception("Could not set energyRefillPrice!\n" + this + " already has an entity with MahjongTaleClient.SharedScripts.Components.Shop.EnergyRefillPriceComponent!\n" +
+					"You should check if the pool already has a energyRefillPriceEntity before setting it or use pool.ReplaceEnergyRefillPrice().");
+			}
+			var entity = CreateEntity();
+			entity.AddEnergyRefillPrice(newPrice);
+			return entity;
+		}
+
+		public Entity ReplaceEnergyRefillPrice(int newPrice) {
+			var entity = energyRefillPriceEntity;
+			if (entity == null) {
+				entity = SetEnergyRefillPrice(newPrice);
+			} else {
+				entity.ReplaceEnergyRefillPrice(newPrice);
+			}
+			return entity;
+		}
 	}
 
 	public partial class Entity {
@@ -308,6 +392,13 @@ namespace Entitas {
 
 	public partial class Entity {
 		public Mahjong.Shared.GachaCostsComponent gachaCosts { get { return (Mahjong.Shared.GachaCostsComponent)GetComponent(PersistentComponentIds.GachaCosts); } }
+
+		public Entity ReplaceGachaCosts(System.Collections.Generic.Dictionary<MahjongTaleLogic.Communication.Enumerations.GachaType, Mahjong.Shared.ResourceBundle> newCosts) {
+			var component = CreateComponent<Mahjong.Shared.GachaCostsComponent>(PersistentComponentIds.GachaCosts);
+			component.costs = newCosts;
+			ReplaceComponent(PersistentComponentIds.GachaCosts, component);
+			return this;
+		}
 	}
 
 	public partial class Entity {
@@ -320,6 +411,13 @@ namespace Entitas {
 
 	public partial class Entity {
 		public Mahjong.Shared.GachasToClaimComponent gachasToClaim { get { return (Mahjong.Shared.GachasToClaimComponent)GetComponent(PersistentComponentIds.GachasToClaim); } }
+
+		public Entity ReplaceGachasToClaim(System.Collections.Generic.Dictionary<MahjongTaleLogic.Communication.Enumerations.GachaType, int> newGachasToClaimCounts) {
+			var component = CreateComponent<Mahjong.Shared.GachasToClaimComponent>(PersistentComponentIds.GachasToClaim);
+			component.gachasToClaimCounts = newGachasToClaimCounts;
+			ReplaceComponent(PersistentComponentIds.GachasToClaim, component);
+			return this;
+		}
 	}
 
 	public partial class Entity {
@@ -364,6 +462,45 @@ namespace Entitas {
 
 	public partial class Entity {
 		public MahjongTaleClient.SharedScripts.Components.Shop.InGameRecoveryComponent inGameRecovery { get { return (MahjongTaleClient.SharedScripts.Components.Shop.InGameRecoveryComponent)GetComponent(PersistentComponentIds.InGameRecovery); } }
+
+		public Entity AddInGameRecovery(MahjongTaleLogic.Communication.Models.GlobalConfig.InGameRecoveryConfiguration newInGameRecovery) {
+			var component = CreateComponent<MahjongTaleClient.SharedScripts.Components.Shop.InGameRecoveryComponent>(PersistentComponentIds.InGameRecovery);
+			component.inGameRecovery = newInGameRecovery;
+			return AddComponent(PersistentComponentIds.InGameRecovery, component);
+		}
+
+		public Entity ReplaceInGameRecovery(MahjongTaleLogic.Communication.Models.GlobalConfig.InGameRecoveryConfiguration newInGameRecovery) {
+			var component = CreateComponent<MahjongTaleClient.SharedScripts.Components.Shop.InGameRecoveryComponent>(PersistentComponentIds.InGameRecovery);
+			component.inGameRecovery = newInGameRecovery;
+			ReplaceComponent(PersistentComponentIds.InGameRecovery, component);
+			return this;
+		}
+	}
+
+	public partial class Pool {
+		public Entity inGameRecoveryEntity { get { return GetGroup(PersistentMatcher.InGameRecovery).GetSingleEntity(); } }
+
+		public bool hasInGameRecovery { get { return inGameRecoveryEntity != null; } }
+
+		public Entity SetInGameRecovery(MahjongTaleLogic.Communication.Models.GlobalConfig.InGameRecoveryConfiguration newInGameRecovery) {
+			if (hasInGameRecovery) {
+				throw new System.Exception("Could not set inGameRecovery!\n" + this + " already has an entity with MahjongTaleClient.SharedScripts.Components.Shop.InGameRecoveryComponent!\n" +
+					"You should check if the pool already has a inGameRecoveryEntity before setting it or use pool.ReplaceInGameRecovery().");
+			}
+			var entity = CreateEntity();
+			entity.AddInGameRecovery(newInGameRecovery);
+			return entity;
+		}
+
+		public Entity ReplaceInGameRecovery(MahjongTaleLogic.Communication.Models.GlobalConfig.InGameRecoveryConfiguration newInGameRecovery) {
+			var entity = inGameRecoveryEntity;
+			if (entity == null) {
+				entity = SetInGameRecovery(newInGameRecovery);
+			} else {
+				entity.ReplaceInGameRecovery(newInGameRecovery);
+			}
+			return entity;
+		}
 	}
 
 	public partial class Entity {
@@ -375,6 +512,8 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public Mahjong.Server.InventoryUpdateMessageComponent inventoryUpdateMessage { get { return (Mahjong.Server.InventoryUpdateMessageComponent)GetComponent(PersistentComponentIds.InventoryUpdateMessage); } }
+
 		public Entity AddInventoryUpdateMessage(MahjongTaleLogic.Communication.Messages.Gamestate.Content.InventoryUpdateMessage newMessage) {
 			var component = CreateComponent<Mahjong.Server.InventoryUpdateMessageComponent>(PersistentComponentIds.InventoryUpdateMessage);
 			component.message = newMessage;
@@ -392,6 +531,12 @@ namespace Entitas {
 
 	public partial class Entity {
 		public SharedScripts.Components.GlobalConfig.LocalConfigComponent localConfig { get { return (SharedScripts.Components.GlobalConfig.LocalConfigComponent)GetComponent(PersistentComponentIds.LocalConfig); } }
+
+		public Entity AddLocalConfig(MahjongTaleClient.Configuration.LocalConfig newConfig) {
+			var component = CreateComponent<SharedScripts.Components.GlobalConfig.LocalConfigComponent>(PersistentComponentIds.LocalConfig);
+			component.Config = newConfig;
+			return AddComponent(PersistentComponentIds.LocalConfig, component);
+		}
 	}
 
 	public partial class Pool {
@@ -400,6 +545,16 @@ namespace Entitas {
 		public SharedScripts.Components.GlobalConfig.LocalConfigComponent localConfig { get { return localConfigEntity.localConfig; } }
 
 		public bool hasLocalConfig { get { return localConfigEntity != null; } }
+
+		public Entity SetLocalConfig(MahjongTaleClient.Configuration.LocalConfig newConfig) {
+			if (hasLocalConfig) {
+				throw new System.Exception("Could not set localConfig!\n" + this + " already has an entity with SharedScripts.Components.GlobalConfig.LocalConfigComponent!\n" +
+					"You should check if the pool already has a localConfigEntity before setting it or use pool.ReplaceLocalConfig().");
+			}
+			var entity = CreateEntity();
+			entity.AddLocalConfig(newConfig);
+			return entity;
+		}
 	}
 
 	public partial class Entity {
@@ -426,6 +581,13 @@ namespace Entitas {
 
 	public partial class Entity {
 		public Mahjong.Shared.NicknameComponent nickname { get { return (Mahjong.Shared.NicknameComponent)GetComponent(PersistentComponentIds.Nickname); } }
+
+		public Entity ReplaceNickname(string newValue) {
+			var component = CreateComponent<Mahjong.Shared.NicknameComponent>(PersistentComponentIds.Nickname);
+			component.value = newValue;
+			ReplaceComponent(PersistentComponentIds.Nickname, component);
+			return this;
+		}
 	}
 
 	public partial class Entity {
@@ -441,6 +603,12 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public Entity AddPlayerId(uint newValue) {
+			var component = CreateComponent<Mahjong.Shared.PlayerIdComponent>(PersistentComponentIds.PlayerId);
+			component.value = newValue;
+			return AddComponent(PersistentComponentIds.PlayerId, component);
+		}
+
 		public Entity ReplacePlayerId(uint newValue) {
 			var component = CreateComponent<Mahjong.Shared.PlayerIdComponent>(PersistentComponentIds.PlayerId);
 			component.value = newValue;
@@ -471,6 +639,8 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public Mahjong.Server.PlayersCollectionsMessageComponent playersCollectionsMessage { get { return (Mahjong.Server.PlayersCollectionsMessageComponent)GetComponent(PersistentComponentIds.PlayersCollectionsMessage); } }
+
 		public Entity AddPlayersCollectionsMessage(MahjongTaleLogic.Communication.Messages.Gamestate.Content.PlayersCollectionsMessage newMessage) {
 			var component = CreateComponent<Mahjong.Server.PlayersCollectionsMessageComponent>(PersistentComponentIds.PlayersCollectionsMessage);
 			component.message = newMessage;
@@ -480,6 +650,19 @@ namespace Entitas {
 
 	public partial class Entity {
 		public SharedScripts.Components.Gamestate.PowerUps.PowerUpPacksInventoryComponent powerUpPacksInventory { get { return (SharedScripts.Components.Gamestate.PowerUps.PowerUpPacksInventoryComponent)GetComponent(PersistentComponentIds.PowerUpPacksInventory); } }
+
+		public Entity AddPowerUpPacksInventory(System.Collections.Generic.Dictionary<MahjongTaleLogic.Communication.Enumerations.PowerUpsPackType, int> newPowerUpsPacks) {
+			var component = CreateComponent<SharedScripts.Components.Gamestate.PowerUps.PowerUpPacksInventoryComponent>(PersistentComponentIds.PowerUpPacksInventory);
+			component.PowerUpsPacks = newPowerUpsPacks;
+			return AddComponent(PersistentComponentIds.PowerUpPacksInventory, component);
+		}
+
+		public Entity ReplacePowerUpPacksInventory(System.Collections.Generic.Dictionary<MahjongTaleLogic.Communication.Enumerations.PowerUpsPackType, int> newPowerUpsPacks) {
+			var component = CreateComponent<SharedScripts.Components.Gamestate.PowerUps.PowerUpPacksInventoryComponent>(PersistentComponentIds.PowerUpPacksInventory);
+			component.PowerUpsPacks = newPowerUpsPacks;
+			ReplaceComponent(PersistentComponentIds.PowerUpPacksInventory, component);
+			return this;
+		}
 	}
 
 	public partial class Pool {
@@ -490,6 +673,19 @@ namespace Entitas {
 
 	public partial class Entity {
 		public Mahjong.Shared.PowerUpsInventoryComponent powerUpsInventory { get { return (Mahjong.Shared.PowerUpsInventoryComponent)GetComponent(PersistentComponentIds.PowerUpsInventory); } }
+
+		public Entity AddPowerUpsInventory(System.Collections.Generic.Dictionary<MahjongTaleLogic.Communication.Enumerations.PowerUpType, int> newPowerUps) {
+			var component = CreateComponent<Mahjong.Shared.PowerUpsInventoryComponent>(PersistentComponentIds.PowerUpsInventory);
+			component.PowerUps = newPowerUps;
+			return AddComponent(PersistentComponentIds.PowerUpsInventory, component);
+		}
+
+		public Entity ReplacePowerUpsInventory(System.Collections.Generic.Dictionary<MahjongTaleLogic.Communication.Enumerations.PowerUpType, int> newPowerUps) {
+			var component = CreateComponent<Mahjong.Shared.PowerUpsInventoryComponent>(PersistentComponentIds.PowerUpsInventory);
+			component.PowerUps = newPowerUps;
+			ReplaceComponent(PersistentComponentIds.PowerUpsInventory, component);
+			return this;
+		}
 	}
 
 	public partial class Pool {
@@ -516,12 +712,47 @@ namespace Entitas {
 
 	public partial class Entity {
 		public Assets.Scripts.SharedScripts.Components.Shop.PowerUpsPacksComponent powerUpsPacks { get { return (Assets.Scripts.SharedScripts.Components.Shop.PowerUpsPacksComponent)GetComponent(PersistentComponentIds.PowerUpsPacks); } }
+
+		public Entity AddPowerUpsPacks(System.Collections.Generic.Dictionary<MahjongTaleLogic.Communication.Enumerations.PowerUpsPackType, MahjongTaleLogic.Communication.Models.GlobalConfig.PowerUpsPackConfiguration> newPowerUpsPacks) {
+			var component = CreateComponent<Assets.Scripts.SharedScripts.Components.Shop.PowerUpsPacksComponent>(PersistentComponentIds.PowerUpsPacks);
+			component.PowerUpsPacks = newPowerUpsPacks;
+			return AddComponent(PersistentComponentIds.PowerUpsPacks, component);
+		}
+
+		public Entity ReplacePowerUpsPacks(System.Collections.Generic.Dictionary<MahjongTaleLogic.Communication.Enumerations.PowerUpsPackType, MahjongTaleLogic.Communication.Models.GlobalConfig.PowerUpsPackConfiguration> newPowerUpsPacks) {
+			var component = CreateComponent<Assets.Scripts.SharedScripts.Components.Shop.PowerUpsPacksComponent>(PersistentComponentIds.PowerUpsPacks);
+			component.PowerUpsPacks = newPowerUpsPacks;
+			ReplaceComponent(PersistentComponentIds.PowerUpsPacks, component);
+			return this;
+		}
 	}
 
 	public partial class Pool {
 		public Entity powerUpsPacksEntity { get { return GetGroup(PersistentMatcher.PowerUpsPacks).GetSingleEntity(); } }
 
 		public Assets.Scripts.SharedScripts.Components.Shop.PowerUpsPacksComponent powerUpsPacks { get { return powerUpsPacksEntity.powerUpsPacks; } }
+
+		public bool hasPowerUpsPacks { get { return powerUpsPacksEntity != null; } }
+
+		public Entity SetPowerUpsPacks(System.Collections.Generic.Dictionary<MahjongTaleLogic.Communication.Enumerations.PowerUpsPackType, MahjongTaleLogic.Communication.Models.GlobalConfig.PowerUpsPackConfiguration> newPowerUpsPacks) {
+			if (hasPowerUpsPacks) {
+				throw new System.Exception("Could not set powerUpsPacks!\n" + this + " already has an entity with Assets.Scripts.SharedScripts.Components.Shop.PowerUpsPacksComponent!\n" +
+					"You should check if the pool already has a powerUpsPacksEntity before setting it or use pool.ReplacePowerUpsPacks().");
+			}
+			var entity = CreateEntity();
+			entity.AddPowerUpsPacks(newPowerUpsPacks);
+			return entity;
+		}
+
+		public Entity ReplacePowerUpsPacks(System.Collections.Generic.Dictionary<MahjongTaleLogic.Communication.Enumerations.PowerUpsPackType, MahjongTaleLogic.Communication.Models.GlobalConfig.PowerUpsPackConfiguration> newPowerUpsPacks) {
+			var entity = powerUpsPacksEntity;
+			if (entity == null) {
+				entity = SetPowerUpsPacks(newPowerUpsPacks);
+			} else {
+				entity.ReplacePowerUpsPacks(newPowerUpsPacks);
+			}
+			return entity;
+		}
 	}
 
 	public partial class Entity {
@@ -535,6 +766,8 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public Mahjong.Client.ProfileUpdateMessageComponent profileUpdateMessage { get { return (Mahjong.Client.ProfileUpdateMessageComponent)GetComponent(PersistentComponentIds.ProfileUpdateMessage); } }
+
 		public Entity AddProfileUpdateMessage(MahjongTaleLogic.Communication.Messages.Gamestate.Content.ProfileUpdateMessage newMessage) {
 			var component = CreateComponent<Mahjong.Client.ProfileUpdateMessageComponent>(PersistentComponentIds.ProfileUpdateMessage);
 			component.message = newMessage;
@@ -596,7 +829,42 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public bool isRequiringReceiptAcknowledgment {
+			get { return HasComponent(PersistentComponentIds.RequiringReceiptAcknowledgment); }
+			set {
+				if (value != isRequiringReceiptAcknowledgment) {
+					if (value) {
+						AddComponent(PersistentComponentIds.RequiringReceiptAcknowledgment, new Mahjong.Shared.RequiringReceiptAcknowledgmentComponent());
+					} else {
+						RemoveComponent(PersistentComponentIds.RequiringReceiptAcknowledgment);
+					}
+				}
+			}
+		}
+
+		public Entity IsRequiringReceiptAcknowledgment(bool value) {
+			isRequiringReceiptAcknowledgment = value;
+			return this;
+		}
+	}
+
+	public partial class Entity {
 		public Mahjong.Shared.ResourcesComponent resources { get { return (Mahjong.Shared.ResourcesComponent)GetComponent(PersistentComponentIds.Resources); } }
+
+		public bool hasResources { get { return HasComponent(PersistentComponentIds.Resources); } }
+
+		public Entity AddResources(System.Collections.Generic.Dictionary<MahjongTaleLogic.Communication.Enumerations.ResourceType, int> newValues) {
+			var component = CreateComponent<Mahjong.Shared.ResourcesComponent>(PersistentComponentIds.Resources);
+			component.values = newValues;
+			return AddComponent(PersistentComponentIds.Resources, component);
+		}
+
+		public Entity ReplaceResources(System.Collections.Generic.Dictionary<MahjongTaleLogic.Communication.Enumerations.ResourceType, int> newValues) {
+			var component = CreateComponent<Mahjong.Shared.ResourcesComponent>(PersistentComponentIds.Resources);
+			component.values = newValues;
+			ReplaceComponent(PersistentComponentIds.Resources, component);
+			return this;
+		}
 	}
 
 	public partial class Entity {
@@ -608,6 +876,8 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public Mahjong.Client.ShopConfigurationMessageComponent shopConfigurationMessage { get { return (Mahjong.Client.ShopConfigurationMessageComponent)GetComponent(PersistentComponentIds.ShopConfigurationMessage); } }
+
 		public Entity AddShopConfigurationMessage(MahjongTaleLogic.Communication.Messages.Gamestate.Shop.ShopConfigurationMessage newMessage) {
 			var component = CreateComponent<Mahjong.Client.ShopConfigurationMessageComponent>(PersistentComponentIds.ShopConfigurationMessage);
 			component.message = newMessage;
@@ -668,12 +938,47 @@ namespace Entitas {
 
 	public partial class Entity {
 		public Mahjong.Client.TranslatedTextsComponent translatedTexts { get { return (Mahjong.Client.TranslatedTextsComponent)GetComponent(PersistentComponentIds.TranslatedTexts); } }
+
+		public Entity AddTranslatedTexts(System.Collections.Generic.Dictionary<string, string> newTexts) {
+			var component = CreateComponent<Mahjong.Client.TranslatedTextsComponent>(PersistentComponentIds.TranslatedTexts);
+			component.texts = newTexts;
+			return AddComponent(PersistentComponentIds.TranslatedTexts, component);
+		}
+
+		public Entity ReplaceTranslatedTexts(System.Collections.Generic.Dictionary<string, string> newTexts) {
+			var component = CreateComponent<Mahjong.Client.TranslatedTextsComponent>(PersistentComponentIds.TranslatedTexts);
+			component.texts = newTexts;
+			ReplaceComponent(PersistentComponentIds.TranslatedTexts, component);
+			return this;
+		}
 	}
 
 	public partial class Pool {
 		public Entity translatedTextsEntity { get { return GetGroup(PersistentMatcher.TranslatedTexts).GetSingleEntity(); } }
 
 		public Mahjong.Client.TranslatedTextsComponent translatedTexts { get { return translatedTextsEntity.translatedTexts; } }
+
+		public bool hasTranslatedTexts { get { return translatedTextsEntity != null; } }
+
+		public Entity SetTranslatedTexts(System.Collections.Generic.Dictionary<string, string> newTexts) {
+			if (hasTranslatedTexts) {
+				throw new System.Exception("Could not set translatedTexts!\n" + this + " already has an entity with Mahjong.Client.TranslatedTextsComponent!\n" +
+					"You should check if the pool already has a translatedTextsEntity before setting it or use pool.ReplaceTranslatedTexts().");
+			}
+			var entity = CreateEntity();
+			entity.AddTranslatedTexts(newTexts);
+			return entity;
+		}
+
+		public Entity ReplaceTranslatedTexts(System.Collections.Generic.Dictionary<string, string> newTexts) {
+			var entity = translatedTextsEntity;
+			if (entity == null) {
+				entity = SetTranslatedTexts(newTexts);
+			} else {
+				entity.ReplaceTranslatedTexts(newTexts);
+			}
+			return entity;
+		}
 	}
 
 	public partial class Entity {
@@ -681,6 +986,26 @@ namespace Entitas {
 			var component = CreateComponent<Mahjong.Client.TranslationsUpdateResponseComponent>(PersistentComponentIds.TranslationsUpdateResponse);
 			component.message = newMessage;
 			return AddComponent(PersistentComponentIds.TranslationsUpdateResponse, component);
+		}
+	}
+
+	public partial class Entity {
+		public bool isUpdateTranslationsFromStreamingAssets {
+			get { return HasComponent(PersistentComponentIds.UpdateTranslationsFromStreamingAssets); }
+			set {
+				if (value != isUpdateTranslationsFromStreamingAssets) {
+					if (value) {
+						AddComponent(PersistentComponentIds.UpdateTranslationsFromStreamingAssets, new Mahjong.Client.UpdateTranslationsFromStreamingAssetsComponent());
+					} else {
+						RemoveComponent(PersistentComponentIds.UpdateTranslationsFromStreamingAssets);
+					}
+				}
+			}
+		}
+
+		public Entity IsUpdateTranslationsFromStreamingAssets(bool value) {
+			isUpdateTranslationsFromStreamingAssets = value;
+			return this;
 		}
 	}
 

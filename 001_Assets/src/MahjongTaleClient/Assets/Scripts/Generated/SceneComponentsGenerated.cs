@@ -8,6 +8,10 @@
 //------------------------------------------------------------------------------
 namespace Entitas {
 	public partial class Entity {
+		public Mahjong.Client.AdditionalComponentsComponent additionalComponents { get { return (Mahjong.Client.AdditionalComponentsComponent)GetComponent(SceneComponentIds.AdditionalComponents); } }
+
+		public bool hasAdditionalComponents { get { return HasComponent(SceneComponentIds.AdditionalComponents); } }
+
 		public Entity AddAdditionalComponents(System.Collections.Generic.List<Eppy.Tuple<int, Entitas.IComponent>> newComponents) {
 			var component = CreateComponent<Mahjong.Client.AdditionalComponentsComponent>(SceneComponentIds.AdditionalComponents);
 			component.components = newComponents;
@@ -428,6 +432,10 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public Mahjong.Client.ParametersComponent parameters { get { return (Mahjong.Client.ParametersComponent)GetComponent(SceneComponentIds.Parameters); } }
+
+		public bool hasParameters { get { return HasComponent(SceneComponentIds.Parameters); } }
+
 		public Entity AddParameters(object[] newValues) {
 			var component = CreateComponent<Mahjong.Client.ParametersComponent>(SceneComponentIds.Parameters);
 			component.values = newValues;
@@ -448,6 +456,8 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public Mahjong.Client.RefreshableComponent refreshable { get { return (Mahjong.Client.RefreshableComponent)GetComponent(SceneComponentIds.Refreshable); } }
+
 		public Entity AddRefreshable(Mahjong.Client.IRefreshable newRefreshableObject) {
 			var component = CreateComponent<Mahjong.Client.RefreshableComponent>(SceneComponentIds.Refreshable);
 			component.refreshableObject = newRefreshableObject;
@@ -586,6 +596,8 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public Mahjong.Client.TranslationKeyComponent translationKey { get { return (Mahjong.Client.TranslationKeyComponent)GetComponent(SceneComponentIds.TranslationKey); } }
+
 		public Entity AddTranslationKey(string newValue) {
 			var component = CreateComponent<Mahjong.Client.TranslationKeyComponent>(SceneComponentIds.TranslationKey);
 			component.value = newValue;
@@ -598,10 +610,24 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public Mahjong.Client.WindowComponent window { get { return (Mahjong.Client.WindowComponent)GetComponent(SceneComponentIds.Window); } }
+
 		public Entity AddWindow(Mahjong.Client.IWindow newWindow) {
 			var component = CreateComponent<Mahjong.Client.WindowComponent>(SceneComponentIds.Window);
 			component.window = newWindow;
 			return AddComponent(SceneComponentIds.Window, component);
+		}
+	}
+
+	public partial class Entity {
+		public Mahjong.Client.WindowContentComponent windowContent { get { return (Mahjong.Client.WindowContentComponent)GetComponent(SceneComponentIds.WindowContent); } }
+
+		public bool hasWindowContent { get { return HasComponent(SceneComponentIds.WindowContent); } }
+
+		public Entity AddWindowContent(Mahjong.Client.WindowContentType newType) {
+			var component = CreateComponent<Mahjong.Client.WindowContentComponent>(SceneComponentIds.WindowContent);
+			component.type = newType;
+			return AddComponent(SceneComponentIds.WindowContent, component);
 		}
 	}
 
@@ -626,6 +652,10 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public Mahjong.Client.WindowTypeComponent windowType { get { return (Mahjong.Client.WindowTypeComponent)GetComponent(SceneComponentIds.WindowType); } }
+
+		public bool hasWindowType { get { return HasComponent(SceneComponentIds.WindowType); } }
+
 		public Entity AddWindowType(Mahjong.Client.WindowType newType) {
 			var component = CreateComponent<Mahjong.Client.WindowTypeComponent>(SceneComponentIds.WindowType);
 			component.type = newType;

@@ -4,7 +4,12 @@ namespace Mahjong.Client {
 		Error
 	}
 
-	public enum WindowContentType { }
+	public enum WindowContentType {
+		Briefing,
+		Collections,
+		ForceUpdate,
+		PowerUpsMigration
+	}
 
 	public enum WindowButtonType { }
 }

@@ -1,0 +1,68 @@
+using System.Collections;
+using System.IO;
+using Mahjong.Client;
+using MahjongTaleClient.Configuration;
+using MahjongTaleClient.SharedScripts.Systems;
+using MahjongTaleClient.SharedScripts.Systems.Network;
+using MahjongTaleClient.SharedScripts.Systems.Translations;
+using MahjongTaleClient.SharedScripts.Systems.UserInterface;
+using Newtonsoft.Json;
+using UnityEngine;
+using UnityScripts.Logic;
+
+namespace MahjongTaleClient {
+    /// <summary>
+    /// The client's start, on a GameObject of the boot scene: creates what the scripts expect to find (the coroutine
+    /// runner, the main thread dispatcher, the local config from StreamingAssets, the current player, the request for
+    /// the translated texts), connects a release build, and runs the systems every frame.
+    /// </summary>
+    public class ClientStartBehaviour : MonoBehaviour {
+        private const string LOCAL_CONFIG_FILE = "LocalConfig.json";
+
+        private ReactiveSystem[] _reactiveSystems;
+        private InGameWindowManagementSystem _inGameWindowManagementSystem;
+
+        private void Awake() {
+            DontDestroyOnLoad(gameObject);
+            Pools.persistent.SetCoroutineRunner(gameObject.AddComponent<CoroutineRunner>());
+            gameObject.AddComponent<UnityMainThreadDispatcher>();
+
+            var localConfigPath = Path.Combine(Application.streamingAssetsPath, LOCAL_CONFIG_FILE);
+            Pools.persistent.SetLocalConfig(JsonConvert.DeserializeObject<LocalConfig>(File.ReadAllText(localConfigPath)));
+
+            Pools.persistent.CreateEntity()
+                .IsCurrentPlayer(true)
+                .AddPlayerId(0);
+            Pools.persistent.CreateEntity()
+                .IsUpdateTranslationsFromStreamingAssets(true);
+
+            _reactiveSystems = new ReactiveSystem[] {
+                new TranslationsLoadingSystem(),
+                new MessageSendingSystem(),
+                new ShopConfigurationProcessingSystem(),
+                new InventoryUpdateProcessingSystem(),
+                new ProfileUpdateProcessingSystem(),
+                new PlayersCollectionsProcessingSystem(),
+                new DeveloperRefreshingSystem(),
+                new WindowBuildingSystem()
+            };
+            _inGameWindowManagementSystem = new InGameWindowManagementSystem();
+        }
+
+        // A release build signs in and connects once the network manager has started.
+        private IEnumerator Start() {
+            yield return null;
+            if (!ClientConnectionUtility.IsDeveloperBuild()) {
+                ClientConnectionUtility.InitiateConnectionToServer(true);
+            }
+        }
+
+        private void Update() {
+            foreach (var system in _reactiveSystems) {
+                system.Execute();
+            }
+
+            _inGameWindowManagementSystem.Execute();
+        }
+    }
+}
