@@ -4,6 +4,7 @@ using Mahjong.Client;
 using MahjongTaleClient.Configuration;
 using MahjongTaleClient.SharedScripts.Systems;
 using MahjongTaleClient.SharedScripts.Systems.Network;
+using MahjongTaleClient.SharedScripts.Systems.Onboarding;
 using MahjongTaleClient.SharedScripts.Systems.Translations;
 using MahjongTaleClient.SharedScripts.Systems.UserInterface;
 using Newtonsoft.Json;
@@ -33,8 +34,6 @@ namespace MahjongTaleClient {
             Pools.persistent.CreateEntity()
                 .IsCurrentPlayer(true)
                 .AddPlayerId(0);
-            Pools.persistent.CreateEntity()
-                .IsUpdateTranslationsFromStreamingAssets(true);
 
             _reactiveSystems = new ReactiveSystem[] {
                 new TranslationsLoadingSystem(),
@@ -44,9 +43,12 @@ namespace MahjongTaleClient {
                 new ProfileUpdateProcessingSystem(),
                 new PlayersCollectionsProcessingSystem(),
                 new DeveloperRefreshingSystem(),
-                new WindowBuildingSystem()
+                new WindowBuildingSystem(),
+                new OverlayOnboardingInitializationSystem()
             };
             _inGameWindowManagementSystem = new InGameWindowManagementSystem();
+            Pools.persistent.CreateEntity()
+                .IsUpdateTranslationsFromStreamingAssets(true);
         }
 
         // A release build signs in and connects once the network manager has started.

@@ -426,7 +426,7 @@ namespace MahjongTaleClient.Network {
                         .AddWindowType(WindowType.Error)
                         .AddAdditionalComponents(additionalComponents);
                 }
-            } catch (JsonReaderException) {
+            } catch (JsonException) {
                 LogPelsaraConnectorMessage("Error occured while authenticating client. Retrying in " + CONNECTION_ATTEMPTS_INTERVAL + "s...");
                 DOVirtual.DelayedCall(CONNECTION_ATTEMPTS_INTERVAL, Connect, true);
             }

@@ -231,6 +231,19 @@ public partial class PersistentMatcher {
 		}
 	}
 
+	static IMatcher _matcherGameJoin;
+
+	public static IMatcher GameJoin {
+		get {
+			if (_matcherGameJoin == null) {
+				var matcher = (Matcher)Matcher.AllOf(PersistentComponentIds.GameJoin);
+				matcher.componentNames = PersistentComponentIds.componentNames;
+				_matcherGameJoin = matcher;
+			}
+			return _matcherGameJoin;
+		}
+	}
+
 	static IMatcher _matcherGlobalConfig;
 
 	public static IMatcher GlobalConfig {
