@@ -45,8 +45,11 @@ namespace MahjongTale.Tests.Client
         // The boot scene: the start behaviour and the network manager on one object, the prefabs creator on another.
         public ClientRig Boot()
         {
-            var prefabsCreator = new GameObject("Prefabs").AddComponent<PrefabsEntityCreatorBehaviour>();
-            prefabsCreator.prefabs = Prefabs;
+            // Unity sets serialized fields before Awake: the creator is added while inactive, then activated.
+            var prefabsCreator = new GameObject("Prefabs");
+            prefabsCreator.SetActive(false);
+            prefabsCreator.AddComponent<PrefabsEntityCreatorBehaviour>().prefabs = Prefabs;
+            prefabsCreator.SetActive(true);
             var client = new GameObject("Client");
             client.AddComponent<ClientStartBehaviour>();
             NetworkManager = client.AddComponent<ClientNetworkManager>();

@@ -277,21 +277,11 @@ namespace MahjongTale.Tests.Client
         {
             var rig = new ClientRig();
             Debug.isDebugBuild = !release;
-            rig.Prefabs.WindowBuilder = ClientRig.Prefab<WindowBuilderBehaviour>((builder, root) =>
-            {
-                Set(builder, "_titleField", ClientRig.Child(root, "Title").AddComponent<Text>());
-                Set(builder, "_contentParent", ClientRig.Child(root, "Content").transform);
-                foreach (var image in new[] { "_background", "_shadow", "_header" }) Set(builder, image, ClientRig.Child(root, image).AddComponent<Image>());
-                Set(builder, "_closeButton", ClientRig.Child(root, "Close").AddComponent<Button>());
-            }).gameObject;
+            rig.Prefabs.WindowBuilder = PopupsRig.Prefab<WindowBuilderBehaviour>().gameObject;
             rig.Prefabs.ConnectingWindow = ClientRig.Prefab<ConnectingWindowBehaviour>().gameObject;
             rig.Prefabs.windowsElements = new PrefabsComponent.DictionaryOfWindowLayoutElements();
             rig.Prefabs.windowContent = new PrefabsComponent.DictionaryOfWindowContents();
             rig.Boot();
-            var prefabsCreator = new GameObject("Prefabs");
-            prefabsCreator.SetActive(false);
-            prefabsCreator.AddComponent<PrefabsEntityCreatorBehaviour>().prefabs = rig.Prefabs;
-            prefabsCreator.SetActive(true);
             return rig;
         }
 
@@ -343,10 +333,5 @@ namespace MahjongTale.Tests.Client
             servers.OnValueChanged();
         }
 
-        // A [SerializeField] set as Unity's serializer would.
-        private static void Set(object target, string field, object value)
-        {
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
-        }
     }
 }

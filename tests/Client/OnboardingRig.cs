@@ -40,11 +40,6 @@ namespace MahjongTale.Tests.Client
             rig.Prefabs.OverlayOnboardingPointer = ClientRig.Prefab<Image>().gameObject;
             rig.Prefabs.DialogAvatars = new PrefabsComponent.DictionaryOfDialogAvatars { { DialogAvatar.fox_0, Fox }, { DialogAvatar.mouse_0, Mouse } };
             rig.Boot();
-            // ClientRig hands the prefabs in after the creator's Awake; Unity sets serialized fields before it
-            var creator = new GameObject("Prefabs");
-            creator.SetActive(false);
-            creator.AddComponent<PrefabsEntityCreatorBehaviour>().prefabs = rig.Prefabs;
-            creator.SetActive(true);
             Pools.persistent.CreateEntity().AddComponent(PersistentComponentIds.Sounds, new SoundsComponent { OnboardingOpening = new SoundInfo() });
             return rig;
         }
@@ -56,16 +51,8 @@ namespace MahjongTale.Tests.Client
             var content = root.AddComponent<DialogOnboardingContent>();
             content.AvatarImage = ClientRig.Child(root, "Avatar").AddComponent<Image>();
             content.ToContinueContent = ClientRig.Child(root, "TapToContinue");
-            Field(content, "TextContent", ClientRig.Child(root, "Text").AddComponent<Text>());
+            PopupsRig.Set(content, "TextContent", ClientRig.Child(root, "Text").AddComponent<Text>());
             return content;
-        }
-
-        // A private serialized field, as Unity's serializer sets it (or reads it back when value is null).
-        public static object Field(object target, string name, object value = null)
-        {
-            var field = target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (value != null) field.SetValue(target, value);
-            return field.GetValue(target);
         }
 
         public static void Translate(string key, string text)
@@ -176,7 +163,7 @@ namespace MahjongTale.Tests.Client
 
         public static bool Hinted(Entity tile)
         {
-            var triggers = (Dictionary<string, bool>)Field(tile.view.gameObject.GetComponent<Animator>(), "_bools");
+            var triggers = PopupsRig.Get<Dictionary<string, bool>>(tile.view.gameObject.GetComponent<Animator>(), "_bools");
             return triggers.ContainsKey("Hint");
         }
 

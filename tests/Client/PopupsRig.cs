@@ -24,20 +24,10 @@ namespace MahjongTale.Tests.Client
     {
         private const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        // ClientRig.Boot hands the prefabs to PrefabsEntityCreatorBehaviour after its Awake has run (Unity sets
-        // serialized fields before): here a creator loaded inactive gets its field, then wakes. Then the prefabs
-        // most windows need.
+        // The prefabs most windows need.
         public static ClientRig Boot()
         {
             var rig = new ClientRig().Boot();
-            if (Pools.persistent.prefabsEntity == null)
-            {
-                var creator = new GameObject("Prefabs");
-                creator.SetActive(false);
-                creator.AddComponent<PrefabsEntityCreatorBehaviour>().prefabs = rig.Prefabs;
-                creator.SetActive(true);
-            }
-
             rig.Prefabs.WindowBuilder = Prefab<WindowBuilderBehaviour>().gameObject;
             rig.Prefabs.windowContent = new PrefabsComponent.DictionaryOfWindowContents();
             rig.Prefabs.windowsElements = new PrefabsComponent.DictionaryOfWindowLayoutElements();

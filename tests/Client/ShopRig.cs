@@ -46,7 +46,7 @@ namespace MahjongTale.Tests.Client
         public static ClientRig Connected(bool withShopData = true)
         {
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            var rig = Boot(true);
+            var rig = new ClientRig().Boot();
             FillPrefabs(rig.Prefabs);
             PlayerPrefs.SetString(ClientNetworkManager.SERVER_HOST, "127.0.0.1");
             PlayerPrefs.SetString(ClientNetworkManager.SERVER_PORTS, rig.Server.Port.ToString());
@@ -57,18 +57,6 @@ namespace MahjongTale.Tests.Client
                 foreach (var message in new[] { Inventory, ShopConfiguration, Collections, Overviews, ClientConfig }) Send(rig, message);
                 rig.RunUntil(() => Has(PersistentComponentIds.ClientConfig) && Has(PersistentComponentIds.GachasToClaim), "the shop's data");
             }
-            return rig;
-        }
-
-        // ClientRig.Boot hands the prefabs to the creator after its Awake (Unity sets serialized fields before): a
-        // creator loaded inactive, its field set, then activated, hands them in.
-        public static ClientRig Boot(bool withServer)
-        {
-            var rig = new ClientRig(withServer).Boot();
-            var creator = new GameObject("Prefabs");
-            creator.SetActive(false);
-            creator.AddComponent<PrefabsEntityCreatorBehaviour>().prefabs = rig.Prefabs;
-            creator.SetActive(true);
             return rig;
         }
 
@@ -136,18 +124,6 @@ namespace MahjongTale.Tests.Client
             return Part("Tabs/" + tab + "/Header").GetComponent<Button>();
         }
 
-        public static void Set(object target, string field, object value)
-        {
-            for (var type = target.GetType(); type != null; type = type.BaseType)
-            {
-                var info = type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (info == null) continue;
-                info.SetValue(target, value);
-                return;
-            }
-            throw new MissingFieldException(target.GetType().Name, field);
-        }
-
         public static GameObject Go(GameObject parent, string name, bool active = true)
         {
             var go = ClientRig.Child(parent, name);
@@ -197,8 +173,8 @@ namespace MahjongTale.Tests.Client
                 for (var i = 0; i < slots; i++)
                 {
                     var slot = new PowerUpPackShopItemLayout.PowerUpPackElementSlot();
-                    Set(slot, "_icon", Add<Image>(root, "Icon" + i));
-                    Set(slot, "_countText", Add<Text>(root, "Count" + i));
+                    PopupsRig.Set(slot, "_icon", Add<Image>(root, "Icon" + i));
+                    PopupsRig.Set(slot, "_countText", Add<Text>(root, "Count" + i));
                     layout.Slots.Add(slot);
                 }
             }).gameObject;
@@ -211,7 +187,7 @@ namespace MahjongTale.Tests.Client
         {
             return ClientRig.Prefab<ShopBehaviour>((shop, root) =>
             {
-                Set(shop, "_initialTab", ShopTab.Chests);
+                PopupsRig.Set(shop, "_initialTab", ShopTab.Chests);
                 var tabs = Go(root, "Tabs");
                 var contents = Go(root, "Contents");
                 foreach (ShopTab type in Enum.GetValues(typeof(ShopTab)))
@@ -222,8 +198,8 @@ namespace MahjongTale.Tests.Client
                     var tab = tabObject.AddComponent<ShopTabBehaviour>();
                     tab.TabType = type;
                     tab._tabContent = content;
-                    Set(tab, "_selectedTabHeader", Go(tabObject, "Selected", false));
-                    Set(tab, "_normalTabHeader", Go(tabObject, "Normal"));
+                    PopupsRig.Set(tab, "_selectedTabHeader", Go(tabObject, "Selected", false));
+                    PopupsRig.Set(tab, "_normalTabHeader", Go(tabObject, "Normal"));
                     Add<Button>(tabObject, "Header").onClick.AddPersistentListener(tab.OnHeaderClicked);
                     if (!withItems) continue;
                     if (type == ShopTab.Chests) ChestsContent(content);
@@ -234,11 +210,11 @@ namespace MahjongTale.Tests.Client
                 var animation = Go(root, "NewChest");
                 var container = Go(animation, "Container");
                 var newChest = animation.AddComponent<NewChestAnimationBehaviour>();
-                Set(newChest, "_animationDim", Add<Image>(animation, "Dim"));
-                Set(newChest, "_chestCover", Add<Image>(container, "Cover"));
-                Set(newChest, "_chest", Add<Image>(container, "Chest"));
-                Set(newChest, "_chestContainer", container);
-                Set(newChest, "_dimColor", new Color(0, 0, 0, 0.5f));
+                PopupsRig.Set(newChest, "_animationDim", Add<Image>(animation, "Dim"));
+                PopupsRig.Set(newChest, "_chestCover", Add<Image>(container, "Cover"));
+                PopupsRig.Set(newChest, "_chest", Add<Image>(container, "Chest"));
+                PopupsRig.Set(newChest, "_chestContainer", container);
+                PopupsRig.Set(newChest, "_dimColor", new Color(0, 0, 0, 0.5f));
             });
         }
 
@@ -254,25 +230,25 @@ namespace MahjongTale.Tests.Client
                     chest.TitleIds = "IDS_SHOP_CHESTS_NORMAL";
                     chest.TitlePreview = "NORMAL CHEST";
                 }
-                Set(chest, "_chestImage", Add<Image>(go, "Chest"));
-                Set(chest, "_chestCoverImage", Add<Image>(go, "Cover"));
-                Set(chest, "_chestNameText", Add<TranslatedTextBehaviour>(go, "Name").GetComponent<Text>());
-                Set(chest, "_chestPriceText", Add<Text>(go, "Price"));
-                foreach (var part in new[] { "_counterContainer", "_coinsItem", "_heartsItem", "_powerupsItem" }) Set(chest, part, Labelled(go, part));
+                PopupsRig.Set(chest, "_chestImage", Add<Image>(go, "Chest"));
+                PopupsRig.Set(chest, "_chestCoverImage", Add<Image>(go, "Cover"));
+                PopupsRig.Set(chest, "_chestNameText", Add<TranslatedTextBehaviour>(go, "Name").GetComponent<Text>());
+                PopupsRig.Set(chest, "_chestPriceText", Add<Text>(go, "Price"));
+                foreach (var part in new[] { "_counterContainer", "_coinsItem", "_heartsItem", "_powerupsItem" }) PopupsRig.Set(chest, part, Labelled(go, part));
                 var open = Go(go, "Open");
                 open.AddComponent<Image>();
-                Set(chest, "_openButton", open.AddComponent<Button>());
-                Set(chest, "_chestAnimator", go.AddComponent<Animator>());
-                Set(chest, "_buyButton", Go(go, "Buy"));
-                Set(chest, "_lockedText", Go(go, "Locked"));
+                PopupsRig.Set(chest, "_openButton", open.AddComponent<Button>());
+                PopupsRig.Set(chest, "_chestAnimator", go.AddComponent<Animator>());
+                PopupsRig.Set(chest, "_buyButton", Go(go, "Buy"));
+                PopupsRig.Set(chest, "_lockedText", Go(go, "Locked"));
             }
 
             var ad = Go(content, "AdChest");
             var panel = ad.AddComponent<AdsChestActionPanelBehaviour>();
-            Set(panel, "_activeObject", Go(ad, "Active"));
-            Set(panel, "_waitingObject", Go(ad, "Waiting", false));
-            Set(panel, "_unavailableObject", Go(ad, "Unavailable", false));
-            Set(panel, "_timeLeftCounter", Add<Text>(ad, "TimeLeft"));
+            PopupsRig.Set(panel, "_activeObject", Go(ad, "Active"));
+            PopupsRig.Set(panel, "_waitingObject", Go(ad, "Waiting", false));
+            PopupsRig.Set(panel, "_unavailableObject", Go(ad, "Unavailable", false));
+            PopupsRig.Set(panel, "_timeLeftCounter", Add<Text>(ad, "TimeLeft"));
         }
 
         private static void CashPacksContent(GameObject content)
@@ -281,8 +257,8 @@ namespace MahjongTale.Tests.Client
             // both lists active (the content's Start fills them through active children), the all-offers one edge-on
             var all = CashPacksList(content, "All");
             all.transform.localRotation = Quaternion.Euler(0, 90, 0);
-            Set(cashPacks, "_allItemsContainer", all);
-            Set(cashPacks, "_selectedOffersContainer", CashPacksList(content, "Popular"));
+            PopupsRig.Set(cashPacks, "_allItemsContainer", all);
+            PopupsRig.Set(cashPacks, "_selectedOffersContainer", CashPacksList(content, "Popular"));
         }
 
         private static GameObject CashPacksList(GameObject content, string name)
@@ -294,13 +270,13 @@ namespace MahjongTale.Tests.Client
             {
                 var go = Go(layout, i.ToString());
                 var item = go.AddComponent<CashPackShopItemBehaviour>();
-                Set(item, "_cashPackSizeText", Add<Text>(go, "Size"));
+                PopupsRig.Set(item, "_cashPackSizeText", Add<Text>(go, "Size"));
                 var buy = Go(go, "Buy");
                 Add<Text>(buy, "Price");
-                Set(item, "_cashPackBuyButton", buy.AddComponent<Button>());
-                Set(item, "_mostPopularObject", Go(go, "MostPopular", false));
-                Set(item, "_bestPriceObject", Go(go, "BestValue", false));
-                Set(item, "_oldValueLabel", Labelled(go, "OldValue"));
+                PopupsRig.Set(item, "_cashPackBuyButton", buy.AddComponent<Button>());
+                PopupsRig.Set(item, "_mostPopularObject", Go(go, "MostPopular", false));
+                PopupsRig.Set(item, "_bestPriceObject", Go(go, "BestValue", false));
+                PopupsRig.Set(item, "_oldValueLabel", Labelled(go, "OldValue"));
             }
             return list;
         }
@@ -311,12 +287,12 @@ namespace MahjongTale.Tests.Client
             {
                 var go = Go(content, type.ToString());
                 var pack = go.AddComponent<PowerUpPackShopItemBehaviour>();
-                Set(pack, "_packToDisplay", type);
-                Set(pack, "_priceLabel", Add<Text>(go, "Price"));
-                Set(pack, "_nameLabel", Add<Text>(go, "Name"));
-                Set(pack, "_purchaseButton", Go(go, "Purchase"));
-                Set(pack, "_claimButton", Go(go, "Claim"));
-                Set(pack, "_lockedInfo", Go(go, "Locked", false));
+                PopupsRig.Set(pack, "_packToDisplay", type);
+                PopupsRig.Set(pack, "_priceLabel", Add<Text>(go, "Price"));
+                PopupsRig.Set(pack, "_nameLabel", Add<Text>(go, "Name"));
+                PopupsRig.Set(pack, "_purchaseButton", Go(go, "Purchase"));
+                PopupsRig.Set(pack, "_claimButton", Go(go, "Claim"));
+                PopupsRig.Set(pack, "_lockedInfo", Go(go, "Locked", false));
             }
         }
     }

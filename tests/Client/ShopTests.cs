@@ -262,7 +262,7 @@ namespace MahjongTale.Tests.Client
         [Fact]
         public void ShopWindow_OutsideTheLobbyOnThePrefabsTabWithoutInventory()
         {
-            using (var rig = Boot(false))
+            using (var rig = new ClientRig(false).Boot())
             {
                 rig.Prefabs.InGameWindows.ShopWindow = ShopPrefab(false).gameObject;
                 Scene("GameScene");
@@ -323,8 +323,8 @@ namespace MahjongTale.Tests.Client
             var counter = Add<Text>(go, "Counter");
             var label = Add<Text>(go, "Label");
             var behaviour = go.AddComponent<VictoriesLeftCounterBehaviour>();
-            Set(behaviour, "victoriesLeftCounter", counter);
-            Set(behaviour, "victoriesToUnlockLabel", label);
+            PopupsRig.Set(behaviour, "victoriesLeftCounter", counter);
+            PopupsRig.Set(behaviour, "victoriesToUnlockLabel", label);
             rig.Frame();
             return new[] { counter.text, label.text };
         }
