@@ -114,6 +114,7 @@ namespace MahjongTale.Tests.Client
         private static void ResetWorld()
         {
             DOTween.KillAll();
+            AdvertisementPlayingSystem.AdServiceAvailable = false;
             FrameLoop.DestroyAll();
             Pools.persistent.DestroyAllEntities();
             Pools.scene.DestroyAllEntities();

@@ -221,7 +221,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job33_AdChestPanelIsUnavailableWithoutAnAdServiceAndCountsTheInterval()
+        public void Job33_AdChestPanelIsUnavailableActiveOrWaitingWithItsCountdown()
         {
             using (var rig = Connected())
             {
@@ -239,6 +239,18 @@ namespace MahjongTale.Tests.Client
                 Assert.InRange(AdsChestActionPanelBehaviour.GetTimeToNextAdGacha().TotalSeconds, 2990, 3000);
                 PlayerPrefs.SetInt("LAST_AD_SHOWN_TIMESTAMP", DateTime.Now.GetUnixTime() - 3600);
                 Assert.Equal(TimeSpan.Zero, AdsChestActionPanelBehaviour.GetTimeToNextAdGacha());
+
+                // With an ad service: active once the interval has passed, else waiting with its countdown and a notification.
+                AdvertisementPlayingSystem.AdServiceAvailable = true;
+                Pools.persistent.CreateEntity().AddComponent(PersistentComponentIds.SecondsElapsed, new SecondsElapsedComponent { ElapsedSeconds = 2 });
+                Assert.True(Part("Contents/Chests/AdChest/Active").activeInHierarchy);
+                Assert.False(Part("Contents/Chests/AdChest/Unavailable").activeInHierarchy);
+                PlayerPrefs.SetInt("LAST_AD_SHOWN_TIMESTAMP", DateTime.Now.GetUnixTime() - 600);
+                Pools.persistent.CreateEntity().AddComponent(PersistentComponentIds.SecondsElapsed, new SecondsElapsedComponent { ElapsedSeconds = 3 });
+                Assert.True(Part("Contents/Chests/AdChest/Waiting").activeInHierarchy);
+                Assert.False(Part("Contents/Chests/AdChest/Active").activeInHierarchy);
+                Assert.Matches("^00:(49:[5-9]\\d|50:00)$", Part("Contents/Chests/AdChest/TimeLeft").GetComponent<Text>().text);
+                Assert.True(Has(PersistentComponentIds.LocalNotification));
             }
         }
 
