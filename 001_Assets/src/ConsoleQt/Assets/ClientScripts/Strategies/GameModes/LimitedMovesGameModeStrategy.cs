@@ -7,8 +7,6 @@ namespace MahjongTaleClient.Strategies.GameModes
 	// not among them, and GameModeStrategyResult names no result yet.
 	public class LimitedMovesGameModeStrategy : IGameModeStrategy
 	{
-		private GameModeStrategyConfiguration _configuration;
-
 		public Mahjong.Client.GameModeStrategyResult GetResult()
 		{
 			return default(Mahjong.Client.GameModeStrategyResult);
@@ -16,7 +14,6 @@ namespace MahjongTaleClient.Strategies.GameModes
 
 		public void Initialize(GameModeStrategyConfiguration configuration)
 		{
-			_configuration = configuration;
 		}
 	}
 }
