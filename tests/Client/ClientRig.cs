@@ -120,7 +120,7 @@ namespace MahjongTale.Tests.Client
             Pools.scene.DestroyAllEntities();
         }
 
-        private static int FreePort()
+        public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

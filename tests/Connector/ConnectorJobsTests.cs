@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using MahjongTaleLogic.Communication.Messages.Gamestate.Connection;
 using MahjongTaleLogic.Communication.Pelsara;
@@ -153,7 +151,7 @@ namespace MahjongTale.Tests.Connector
             public Rig()
             {
                 Server = new GameServer(ServerLog.Enqueue);
-                Server.Start(FreePort(), FreePort());
+                Server.Start(Client.ClientRig.FreePort(), Client.ClientRig.FreePort());
                 _integration = new StandardThreadedIntegration {CustomLogCallback = _connectorLog.Enqueue};
                 Connector = new PelsaraConnector(_integration) {Verbosity = LoggingLevel.Verbose};
                 Connector.ConnectionStatusChanged += (s, e) => Events.Enqueue(e.OldStatus + ">" + e.NewStatus);
@@ -201,15 +199,6 @@ namespace MahjongTale.Tests.Connector
                 if (Connector.ConnectionStatus != PelsaraConnectionStatus.Closed) Connector.Disconnect();
                 _integration.Dispose();
                 Server.Stop();
-            }
-
-            private static int FreePort()
-            {
-                var listener = new TcpListener(IPAddress.Loopback, 0);
-                listener.Start();
-                var port = ((IPEndPoint) listener.LocalEndpoint).Port;
-                listener.Stop();
-                return port;
             }
         }
     }
