@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Mahjong.Client;
+using Mahjong.Shared;
 using MahjongTaleClient;
 using MahjongTaleClient.Network;
 using UnityEngine;
@@ -101,7 +102,8 @@ namespace UnityHost
 			}
 		}
 
-		// The boot scene: the client's start and network manager, the prefabs, the developer server-settings screen.
+		// The boot scene: the client's start (with its settings) and network manager, the prefabs, the developer
+		// server-settings screen.
 		static void BuildScene()
 		{
 			var windowBuilder = Prefab("WindowBuilder");
@@ -127,8 +129,13 @@ namespace UnityHost
 			prefabsCreator.SetActive(true);
 
 			var client = new GameObject("Client");
-			client.AddComponent<ClientStartBehaviour>();
+			client.SetActive(false);
+			var start = client.AddComponent<ClientStartBehaviour>();
+			start.sounds = new SoundsComponent { OnboardingOpening = new SoundInfo() };
+			start.appDetails = new AppDetailsComponent { CurrentStoreLink = "https://example.com/mahjong-tale" };
+			start.nicknameSettings = new NicknameSettingsComponent { customLength = new NicknameLengthSettings { Min = 3, Max = 12 } };
 			client.AddComponent<ClientNetworkManager>();
+			client.SetActive(true);
 
 			AddField<HostFieldBehaviour>("host", b => b.OnValueChange);
 			AddField<PortsFieldBehaviour>("ports", b => b.OnValueChange);

@@ -22,9 +22,9 @@ namespace UnityEngine
 			return _gameObject.GetComponentInChildren<T>();
 		}
 
-		public T[] GetComponentsInChildren<T>()
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
-			return _gameObject.GetComponentsInChildren<T>();
+			return _gameObject.GetComponentsInChildren<T>(includeInactive);
 		}
 	}
 

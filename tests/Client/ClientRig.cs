@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Threading;
 using DG.Tweening;
 using Mahjong.Client;
+using Mahjong.Shared;
 using MahjongTaleClient;
 using MahjongTaleClient.Network;
 using Pelsara.StandIn;
@@ -22,6 +23,10 @@ namespace MahjongTale.Tests.Client
     {
         public readonly GameServer Server;
         public readonly PrefabsComponent Prefabs = new PrefabsComponent { InGameWindows = new PrefabsComponent.InGameWindowsPrefabs() };
+        // The boot scene's settings on the start behaviour: blank sounds, a store link, nicknames of 3 to 6 letters.
+        public readonly SoundsComponent Sounds = new SoundsComponent { OnboardingOpening = new SoundInfo() };
+        public readonly AppDetailsComponent AppDetails = new AppDetailsComponent { CurrentStoreLink = "store-link" };
+        public readonly NicknameSettingsComponent NicknameSettings = new NicknameSettingsComponent { customLength = new NicknameLengthSettings { Min = 3, Max = 6 } };
         public ClientNetworkManager NetworkManager { get; private set; }
         public readonly System.Collections.Concurrent.ConcurrentQueue<string> ServerLog = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
@@ -51,10 +56,15 @@ namespace MahjongTale.Tests.Client
             prefabsCreator.AddComponent<PrefabsEntityCreatorBehaviour>().prefabs = Prefabs;
             prefabsCreator.SetActive(true);
             var client = new GameObject("Client");
-            client.AddComponent<ClientStartBehaviour>();
+            client.SetActive(false);
+            var start = client.AddComponent<ClientStartBehaviour>();
+            start.sounds = Sounds;
+            start.appDetails = AppDetails;
+            start.nicknameSettings = NicknameSettings;
             NetworkManager = client.AddComponent<ClientNetworkManager>();
             NetworkManager.ReconnectAttempts = 2;
             NetworkManager.ReconnectIntervalsSeconds = 1;
+            client.SetActive(true);
             if (Server != null) Pools.persistent.localConfig.Config.Auth.ApiUrl = "http://127.0.0.1:" + Server.Port;
             Frame();
             return this;

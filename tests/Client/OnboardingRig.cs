@@ -19,7 +19,7 @@ using UnityEngine.UI;
 namespace MahjongTale.Tests.Client
 {
     // What the onboarding meets in the game: the engine's part (the onboarding prefab with its two dialog contents,
-    // cameras and dim button, the pointer, the avatars, the sounds) and the missing game board's part (tiles, the board
+    // hidden until the code shows them, cameras and dim button, the pointer, the avatars) and the missing game board's part (tiles, the board
     // camera, power-up buttons, the remaining-moves counter), put in place as Unity and the board would.
     internal static class OnboardingRig
     {
@@ -32,6 +32,7 @@ namespace MahjongTale.Tests.Client
             {
                 structure.WindowContainer = ClientRig.Child(root, "Window");
                 structure.Contents = new[] { Content(structure.WindowContainer, "Left"), Content(structure.WindowContainer, "Right") };
+                structure.WindowContainer.SetActive(false);
                 structure.OverlayDimButton = ClientRig.Child(root, "Dim").AddComponent<Button>();
                 structure.OverlayCamera = ClientRig.Child(root, "OverlayCamera").AddComponent<Camera>();
                 structure.ForegroundCamera = ClientRig.Child(root, "ForegroundCamera").AddComponent<Camera>();
@@ -40,7 +41,6 @@ namespace MahjongTale.Tests.Client
             rig.Prefabs.OverlayOnboardingPointer = ClientRig.Prefab<Image>().gameObject;
             rig.Prefabs.DialogAvatars = new PrefabsComponent.DictionaryOfDialogAvatars { { DialogAvatar.fox_0, Fox }, { DialogAvatar.mouse_0, Mouse } };
             rig.Boot();
-            Pools.persistent.CreateEntity().AddComponent(PersistentComponentIds.Sounds, new SoundsComponent { OnboardingOpening = new SoundInfo() });
             return rig;
         }
 
@@ -51,6 +51,7 @@ namespace MahjongTale.Tests.Client
             var content = root.AddComponent<DialogOnboardingContent>();
             content.AvatarImage = ClientRig.Child(root, "Avatar").AddComponent<Image>();
             content.ToContinueContent = ClientRig.Child(root, "TapToContinue");
+            content.ToContinueContent.SetActive(false);
             PopupsRig.Set(content, "TextContent", ClientRig.Child(root, "Text").AddComponent<Text>());
             return content;
         }

@@ -102,6 +102,7 @@ namespace MahjongTale.Tests.Client
             {
                 Get<Transform>(b, "CollectAllTilesStrategyObject").gameObject.SetActive(false);
                 var layout = ClientRig.Child(Get<Transform>(b, "CollectSelectedTilesLayouts").gameObject, "2");
+                layout.SetActive(false);
                 for (var i = 0; i < 2; i++) ClientRig.Child(layout, "View").AddComponent<CollectStrategyView>();
             });
             var window = Open(rig, prefab);
@@ -149,7 +150,6 @@ namespace MahjongTale.Tests.Client
         [Fact]
         public void Job17_ForceUpdate()
         {
-            Pools.persistent.CreateEntity().AddComponent(P.AppDetails, new AppDetailsComponent { CurrentStoreLink = "store-link" });
             var window = Build(rig, WindowContentType.ForceUpdate, Prefab<ForceUpdateContentBehaviour>());
             var content = window.GetComponentInChildren<ForceUpdateContentBehaviour>();
             Assert.Single(Events(EventName.force_update));
@@ -419,7 +419,6 @@ namespace MahjongTale.Tests.Client
 
         private static NicknameWindowBehaviour Nickname()
         {
-            Pools.persistent.CreateEntity().AddComponent(P.NicknameSettings, new NicknameSettingsComponent { customLength = new NicknameLengthSettings { Min = 3, Max = 6 } });
             return Object.Instantiate(Prefab<NicknameWindowBehaviour>());
         }
 

@@ -254,9 +254,9 @@ namespace MahjongTale.Tests.Client
         private static void CashPacksContent(GameObject content)
         {
             var cashPacks = content.AddComponent<CashPackShopContentBehaviour>();
-            // both lists active (the content's Start fills them through active children), the all-offers one edge-on
+            // the popular offers shown, all offers hidden until the flip shows them
             var all = CashPacksList(content, "All");
-            all.transform.localRotation = Quaternion.Euler(0, 90, 0);
+            all.SetActive(false);
             PopupsRig.Set(cashPacks, "_allItemsContainer", all);
             PopupsRig.Set(cashPacks, "_selectedOffersContainer", CashPacksList(content, "Popular"));
         }

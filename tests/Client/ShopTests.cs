@@ -176,9 +176,13 @@ namespace MahjongTale.Tests.Client
                 Assert.Same(rig.Prefabs.GachaChests[GachaType.Normal].Chest, Part("NewChest/Container/Chest").GetComponent<Image>().sprite);
                 FramesUntil(rig, () => !Has(PersistentComponentIds.CompleteGachaPurchaseMessage), "the purchase message to be consumed");
 
+                Tab(ShopTab.HardCurrency).onClick.Invoke();
+                FramesUntil(rig, () => !Part("Contents/Chests").activeInHierarchy, "the chests tab to hide");
+                Send(rig, "content/players_collections/1 {\"GachasToClaim\":[{\"Type\":\"Normal\",\"Amount\":1}]}");
+                rig.RunUntil(() => Text("Contents/Chests/Normal/_counterContainer") == "1", "the hidden tab's counter");
                 Send(rig, "content/players_collections/1 {\"GachasToClaim\":[]}");
                 rig.RunUntil(() => !pendingItems.activeInHierarchy, "the counters");
-                Assert.False(pendingChests.activeInHierarchy || Part("Contents/Chests/Normal/_counterContainer").activeInHierarchy);
+                Assert.False(pendingChests.activeInHierarchy);
                 Assert.False(Part("Contents/Chests/Normal/Open").GetComponent<Button>().interactable);
             }
         }

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.IO;
 using Mahjong.Client;
+using Mahjong.Shared;
 using MahjongTaleClient.Configuration;
 using MahjongTaleClient.SharedScripts.Systems;
 using MahjongTaleClient.SharedScripts.Systems.Network;
@@ -14,11 +15,16 @@ using UnityScripts.Logic;
 namespace MahjongTaleClient {
     /// <summary>
     /// The client's start, on a GameObject of the boot scene: creates what the scripts expect to find (the coroutine
-    /// runner, the main thread dispatcher, the local config from StreamingAssets, the current player, the request for
-    /// the translated texts), connects a release build, and runs the systems every frame.
+    /// runner, the main thread dispatcher, the local config from StreamingAssets, the boot scene's settings, the current
+    /// player, the request for the translated texts), connects a release build, and runs the systems every frame.
     /// </summary>
     public class ClientStartBehaviour : MonoBehaviour {
         private const string LOCAL_CONFIG_FILE = "LocalConfig.json";
+
+        // Set on the boot scene, as the prefabs are set on PrefabsEntityCreatorBehaviour.
+        public SoundsComponent sounds;
+        public AppDetailsComponent appDetails;
+        public NicknameSettingsComponent nicknameSettings;
 
         private ReactiveSystem[] _reactiveSystems;
         private InGameWindowManagementSystem _inGameWindowManagementSystem;
@@ -30,6 +36,11 @@ namespace MahjongTaleClient {
 
             var localConfigPath = Path.Combine(Application.streamingAssetsPath, LOCAL_CONFIG_FILE);
             Pools.persistent.SetLocalConfig(JsonConvert.DeserializeObject<LocalConfig>(File.ReadAllText(localConfigPath)));
+
+            Pools.persistent.CreateEntity()
+                .AddComponent(PersistentComponentIds.Sounds, sounds)
+                .AddComponent(PersistentComponentIds.AppDetails, appDetails)
+                .AddComponent(PersistentComponentIds.NicknameSettings, nicknameSettings);
 
             Pools.persistent.CreateEntity()
                 .IsCurrentPlayer(true)

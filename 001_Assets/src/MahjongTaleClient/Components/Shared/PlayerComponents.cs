@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Entitas;
 using Entitas.CodeGenerator;
@@ -9,6 +10,7 @@ namespace Mahjong.Shared {
 	[PersistentAttribute]
 	public class AnalyticsSettingsComponent : IComponent { }
 
+	[Serializable]
 	[PersistentAttribute]
 	[SingleEntity]
 	public class AppDetailsComponent : IComponent {
@@ -66,6 +68,7 @@ namespace Mahjong.Shared {
 		public string value;
 	}
 
+	[Serializable]
 	[PersistentAttribute]
 	public class NicknameSettingsComponent : IComponent {
 		public NicknameLengthSettings customLength;

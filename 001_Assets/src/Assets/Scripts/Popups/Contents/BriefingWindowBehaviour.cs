@@ -49,7 +49,7 @@ namespace Mahjong.Client
 			else if (collectSelectedTileStrategies.Any())
 			{
 				var selectedCollectionLayout = CollectSelectedTilesLayouts.Find(collectSelectedTileStrategies.Count.ToString());
-				var strategyViews = selectedCollectionLayout.GetComponentsInChildren<CollectStrategyView>();
+				var strategyViews = selectedCollectionLayout.GetComponentsInChildren<CollectStrategyView>(true);
 
 				for (var i = 0; i < collectSelectedTileStrategies.Count; i++)
 					strategyViews[i].Initialize(collectSelectedTileStrategies[i]);

@@ -20,7 +20,7 @@ namespace MahjongTaleClient.UnityScripts.Popups.Contents.Shop
             CashPackConfiguration = cashPackConfiguration;
             _cashPackSizeText.text = (cashPackConfiguration.Quantity + cashPackConfiguration.BonusQuantity).ToString("##,###");
             _oldValueLabel.GetComponentsInChildren<Text>(true)[0].text = cashPackConfiguration.Quantity.ToString("##,###");
-            _cashPackBuyButton.GetComponentInChildren<Text>().text = String.Format("{0:0.00} {1}", cashPackConfiguration.Value, cashPackConfiguration.CurrencyCode);
+            _cashPackBuyButton.GetComponentsInChildren<Text>(true)[0].text = String.Format("{0:0.00} {1}", cashPackConfiguration.Value, cashPackConfiguration.CurrencyCode);
             var isSpecialOffer = cashPackConfiguration.BonusQuantity > 0;
             if (!isSpecialOffer)
             {

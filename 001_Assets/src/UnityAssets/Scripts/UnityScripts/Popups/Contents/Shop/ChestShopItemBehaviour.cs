@@ -213,7 +213,7 @@ namespace UnityScripts.Popups.Contents.Shop
             else
             {
                 _counterContainer.SetActive(true);
-                _counterContainer.GetComponentInChildren<Text>().text = counter.ToString();
+                _counterContainer.GetComponentsInChildren<Text>(true)[0].text = counter.ToString();
                 _chestAnimator.SetBool("ChestAvailable", true);
                 _openButton.GetComponent<Image>().raycastTarget = true;
                 _openButton.interactable = true;
