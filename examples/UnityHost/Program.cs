@@ -11,6 +11,7 @@ using Mahjong.Client;
 using Mahjong.Shared;
 using MahjongTaleClient;
 using MahjongTaleClient.Network;
+using MahjongTaleClient.UnityScripts.Popups.Contents;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityScripts.Popups.Contents;
@@ -22,7 +23,7 @@ namespace UnityHost
 	public static class Program
 	{
 		const string Commands = "commands: type host|ports|player <text>, choose <option number or name>, " +
-			"click default|connect|autologin|close, wait <seconds>, show, quit";
+			"click default|connect|autologin|close|download|ok|reconnect, wait <seconds>, show, quit";
 
 		static readonly ConcurrentQueue<string> Input = new ConcurrentQueue<string>();
 		static readonly Dictionary<string, KeyValuePair<InputField, Action>> Fields = new Dictionary<string, KeyValuePair<InputField, Action>>();
@@ -113,7 +114,20 @@ namespace UnityHost
 			foreach (var image in new[] { "_background", "_shadow", "_header" }) Wire(builder, image, Child(windowBuilder, image).AddComponent<Image>());
 			Wire(builder, "_closeButton", Child(windowBuilder, "Close").AddComponent<Button>());
 			var connectingWindow = Prefab("ConnectingWindow");
-			connectingWindow.AddComponent<ConnectingWindowBehaviour>();
+			var connecting = connectingWindow.AddComponent<ConnectingWindowBehaviour>();
+			var reconnect = Child(connectingWindow, "reconnect");
+			reconnect.SetActive(false);
+			reconnect.AddComponent<Button>().onClick.AddPersistentListener(connecting.TryReconnect);
+			Wire(connecting, "_reconnectButton", reconnect);
+			// the contents the server's messages open: the force update and the power-ups migration
+			var forceUpdate = Prefab("ForceUpdate");
+			var forceUpdateContent = forceUpdate.AddComponent<ForceUpdateContentBehaviour>();
+			Wire(forceUpdateContent, "downloadButton", Child(forceUpdate, "download").AddComponent<Button>());
+			Wire(forceUpdateContent, "rosette", Child(forceUpdate, "Rosette").transform);
+			var migration = Prefab("PowerUpsMigration");
+			var migrationContent = migration.AddComponent<PowerUpsMigrationContentBehaviour>();
+			foreach (var powerUp in new[] { "_reshufflePowerUp", "_hintPowerUp", "_bombPowerUp" }) Wire(migrationContent, powerUp, Child(migration, powerUp));
+			Child(migration, "ok").AddComponent<Button>().onClick.AddPersistentListener(migrationContent.CloseBaseWindow);
 
 			// serialized fields are set before Awake: added while inactive, then activated
 			var prefabsCreator = new GameObject("Prefabs");
@@ -123,7 +137,10 @@ namespace UnityHost
 				WindowBuilder = windowBuilder,
 				ConnectingWindow = connectingWindow,
 				windowsElements = new PrefabsComponent.DictionaryOfWindowLayoutElements(),
-				windowContent = new PrefabsComponent.DictionaryOfWindowContents(),
+				windowContent = new PrefabsComponent.DictionaryOfWindowContents
+				{
+					{ WindowContentType.ForceUpdate, forceUpdate }, { WindowContentType.PowerUpsMigration, migration }
+				},
 				InGameWindows = new PrefabsComponent.InGameWindowsPrefabs()
 			};
 			prefabsCreator.SetActive(true);

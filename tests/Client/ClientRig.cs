@@ -92,13 +92,14 @@ namespace MahjongTale.Tests.Client
             for (var i = 0; i < count; i++) FrameLoop.Step(0.1f);
         }
 
-        public void RunUntil(Func<bool> condition, string what, double seconds = 15)
+        // Frames of frameSeconds each (0: the game's clock stands still) until the condition holds.
+        public void RunUntil(Func<bool> condition, string what, double seconds = 15, float frameSeconds = 0.05f)
         {
             var deadline = DateTime.UtcNow.AddSeconds(seconds);
             while (!condition())
             {
                 if (DateTime.UtcNow > deadline) Assert.Fail("Timed out waiting for " + what + "\nserver:\n" + string.Join("\n", ServerLog));
-                FrameLoop.Step(0.05f);
+                FrameLoop.Step(frameSeconds);
                 Thread.Sleep(10);
             }
         }

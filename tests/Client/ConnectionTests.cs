@@ -8,6 +8,7 @@ using Mahjong.Shared;
 using MahjongTaleClient.Network;
 using MahjongTaleLogic.Communication.Enumerations;
 using MahjongTaleLogic.Communication.Messages.Gamestate.Connection;
+using MahjongTaleLogic.Communication.Messages.Gameplay.PowerUps;
 using MahjongTaleLogic.Communication.Messages.Gamestate.Content;
 using MahjongTaleLogic.Communication.Pelsara;
 using Newtonsoft.Json.Linq;
@@ -211,7 +212,9 @@ namespace MahjongTale.Tests.Client
                     rig.RunUntil(() => Pools.persistent.GetEntities(Matcher.AllOf(PersistentComponentIds.InventoryUpdateMessage)).Length == 2, "the messages");
                     rig.Frame();
 
-                    foreach (var handler in held) Assert.True(Pools.persistent.GetEntities(Matcher.AllOf(handler.index)).Length >= 1, handler.type.Name);
+                    // the answers to in-game purchases are processed and done with at once
+                    var processed = new[] { typeof(UseInGamePowerUpMessage), typeof(UseInGameRecoveryMessage) };
+                    foreach (var handler in held.Where(h => !processed.Contains(h.type))) Assert.True(Pools.persistent.GetEntities(Matcher.AllOf(handler.index)).Length >= 1, handler.type.Name);
                     Assert.Single(Pools.persistent.GetEntities(Matcher.AllOf(PersistentComponentIds.PayoutMissionResult)));
                     Assert.Single(Pools.scene.GetEntities(Matcher.AllOf(SceneComponentIds.PayoutMissionResult)));
                     var resources = ClientInventoryUtility.GetSingleInventoryEntity().resources.values;

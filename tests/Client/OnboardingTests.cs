@@ -40,16 +40,16 @@ namespace MahjongTale.Tests.Client
         {
             using (var rig = OnboardingRig.Boot())
             {
-                Translate("IDS_DIALOG_MISSION_START_1_2_3_P0", "Welcome!");
-                Translate("IDS_DIALOG_MISSION_START_1_2_3_P1", "Squeak.");
-                Translate("IDS_DIALOG_MISSION_START_1_2_3_P1_CHARACTER", "Mouse_0");
-                Translate("IDS_DIALOG_MISSION_START_1_2_3_P2", "Who?");
-                Translate("IDS_DIALOG_MISSION_START_1_2_3_P2_CHARACTER", "dragon_0");
-                Translate("IDS_DIALOG_MISSION_START_1_2_3_P3", "Let's play.");
+                Translate("IDS_DIALOG_MISSION_START_0_0_0_P0", "Welcome!");
+                Translate("IDS_DIALOG_MISSION_START_0_0_0_P1", "Squeak.");
+                Translate("IDS_DIALOG_MISSION_START_0_0_0_P1_CHARACTER", "Mouse_0");
+                Translate("IDS_DIALOG_MISSION_START_0_0_0_P2", "Who?");
+                Translate("IDS_DIALOG_MISSION_START_0_0_0_P2_CHARACTER", "dragon_0");
+                Translate("IDS_DIALOG_MISSION_START_0_0_0_P3", "Let's play.");
                 var tiles = Board(new object[] { "A", TileType.Dragons_1, 0, 0, 0, true });
                 var customCompleted = 0;
                 var after = new Step();
-                PlayableSequenceUtility.AddElementToSceneSequence(new DialogOnboardingSequenceElement(DialogTrigger.MissionStart, 1, 2, 3));
+                StartMission(rig, null);
                 PlayableSequenceUtility.AddElementToSceneSequence(new CustomDialogSequenceElement(new[] { "IDS_LEVEL" }, () => customCompleted++));
                 PlayableSequenceUtility.AddElementToSceneSequence(after);
                 rig.Frame(10);
@@ -66,8 +66,8 @@ namespace MahjongTale.Tests.Client
                 Assert.Same(Fox, Shown().Contents[0].AvatarImage.sprite);
                 Tap(rig);
                 Assert.Equal("Let's play.", Text(0));
-                Assert.Equal(1, TutorialEvents("IDS_DIALOG_MISSION_START_1_2_3_P3"));
-                Assert.Equal(4, Enumerable.Range(0, 4).Sum(part => TutorialEvents("IDS_DIALOG_MISSION_START_1_2_3_P" + part)));
+                Assert.Equal(1, TutorialEvents("IDS_DIALOG_MISSION_START_0_0_0_P3"));
+                Assert.Equal(4, Enumerable.Range(0, 4).Sum(part => TutorialEvents("IDS_DIALOG_MISSION_START_0_0_0_P" + part)));
 
                 Tap(rig);
                 Assert.Single(Object.FindObjectsOfType<OnboardingWindowStructure>());

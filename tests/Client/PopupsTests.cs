@@ -19,7 +19,6 @@ using MahjongTaleLogic.Communication.Models.GlobalConfig;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityScripts.Logic.Network;
 using UnityScripts.Popups.Contents;
 using Xunit;
 using static MahjongTale.Tests.Client.PopupsRig;
@@ -70,11 +69,12 @@ namespace MahjongTale.Tests.Client
         public void Job14_ConnectingWindow()
         {
             rig.Prefabs.ConnectingWindow = Prefab<ConnectingWindowBehaviour>((b, root) => Get<GameObject>(b, "_reconnectButton").SetActive(false)).gameObject;
-            ConnectionUtility.OpenConnectingWindow();
-            rig.Frame();
+            Connect(rig);
+            rig.Server.Execute("drop 60");
+            rig.RunUntil(() => Pools.scene.isConnectingWindow, "the connecting window");
             var window = Object.FindObjectOfType<ConnectingWindowBehaviour>();
-            Assert.True(Pools.scene.isConnectingWindow);
             Assert.Single(Events(EventName.connection_lost));
+            Assert.False(Shown(window, "_reconnectButton"));
 
             Open(rig, WithScroll<FailWindowBehaviour>());
             Assert.False(Pools.scene.isConnectingWindow);
@@ -82,15 +82,14 @@ namespace MahjongTale.Tests.Client
             rig.Frame();
             Assert.True(Pools.scene.isConnectingWindow);
 
-            window.EnableReconnectButton();
-            Assert.True(Shown(window, "_reconnectButton"));
+            // the reconnect attempts ran out: the player connects again from the window
+            rig.RunUntil(() => Shown(window, "_reconnectButton"), "the reconnect button");
+            rig.Server.Execute("drop 0");
             window.TryReconnect();
-            Assert.True(Pools.persistent.isReconnect);
-
-            ConnectionUtility.CloseConnectingWindow();
+            rig.RunUntil(() => rig.Logged("connection/reconnect/1") == 1, "the reconnect");
             rig.Frame();
             Assert.False(window);
-            Assert.False(Pools.scene.isConnectingWindow);
+            Assert.False(Pools.scene.isConnectingWindow || Pools.persistent.isReconnect);
         }
 
         [Fact]
@@ -147,11 +146,21 @@ namespace MahjongTale.Tests.Client
             Assert.Equal("LobbyScene", All<ChangeSceneInputComponent>(Pools.scene, S.ChangeSceneInput).Single().name);
         }
 
+        // A server message that opens a window with this content, as the server pushes it.
+        private T Pushed<T>(WindowContentType type, string message) where T : MonoBehaviour
+        {
+            Connect(rig);
+            rig.Prefabs.windowContent[type] = Prefab<T>().gameObject;
+            rig.Server.Execute("send " + message);
+            rig.RunUntil(() => Object.FindObjectOfType<T>() != null, "the window");
+            return Object.FindObjectOfType<T>();
+        }
+
         [Fact]
         public void Job17_ForceUpdate()
         {
-            var window = Build(rig, WindowContentType.ForceUpdate, Prefab<ForceUpdateContentBehaviour>());
-            var content = window.GetComponentInChildren<ForceUpdateContentBehaviour>();
+            var content = Pushed<ForceUpdateContentBehaviour>(WindowContentType.ForceUpdate, "connection/client_upgrade_required/1 {}");
+            Assert.Equal("A new version is out", Object.FindObjectOfType<WindowBuilderBehaviour>().TitleField.text);
             Assert.Single(Events(EventName.force_update));
             rig.Frame(3);
             Assert.True(Get<Button>(content, "downloadButton").transform.localScale.x > 1.01f);
@@ -160,7 +169,7 @@ namespace MahjongTale.Tests.Client
             Get<Button>(content, "downloadButton").onClick.Invoke();
             Assert.Equal("store-link", All<WebsiteOpeningComponent>(Pools.persistent, P.WebsiteOpening).Single().url);
             rig.Frame();
-            Assert.False(window);
+            Assert.False(content);
         }
 
         private static PowerUpOnBlockOfferWindowBehaviour OnBlockOffer()
@@ -198,13 +207,22 @@ namespace MahjongTale.Tests.Client
 
             window.OnClick();
             rig.RunUntil(() => rig.Logged(BuyPowerUp) == 1, "buy");
-            rig.Frame(11);
-            Assert.False(window);
+            rig.Server.Execute("send powerups/use_in_game_power_up/1 {\"Type\":\"Bomb\",\"IsSuccess\":true}");
+            rig.RunUntil(() => !window, "the answer");
             Assert.True(button.HasComponent(S.ForceUse));
+            Assert.Empty(Pools.persistent.GetEntities(Matcher.AllOf(P.UseInGamePowerUpMessage)));
+        }
+
+        // The request goes, the server refuses it; the game's clock stands still until the refusal is in.
+        private void Refused(string request, string refusal, Func<bool> answered)
+        {
+            rig.RunUntil(() => rig.Logged(request) == 1, "the request", frameSeconds: 0);
+            rig.Server.Execute("send " + refusal);
+            rig.RunUntil(answered, "the refusal", frameSeconds: 0);
         }
 
         [Fact]
-        public void Purchases_WithoutPriceOrCoins()
+        public void Purchases_WithoutPriceOrCoinsOrRefusedByTheServer()
         {
             Castle();
             Shop(rig);
@@ -225,6 +243,22 @@ namespace MahjongTale.Tests.Client
             Assert.Equal(30, OutOfCoins().requiredHardCurrencyToMakePurchase.ItemPrice);
             rig.Frame(11);
             Assert.Equal(0, rig.Logged(BuyPowerUp));
+
+            // refused: nothing is applied, not even once the one-second fallback has passed
+            Coins(rig, 100);
+            var bomb = Add(S.PowerUpButton, new PowerUpButtonComponent { type = PowerUpType.Bomb });
+            Add(S.GameModeStrategy, new GameModeStrategyComponent { GameModeStrategy = new LimitedMovesGameModeStrategy() });
+            Pools.scene.SetRemainingMovesCounter(0);
+            var offer = Open(rig, WithScroll<TimeAndMovesOfferWindowBehaviour>());
+            offer.OnPurchaseButtonClicked();
+            Refused(BuyRecovery, "powerups/use_in_game_recovery/1 {\"IsSuccess\":false}", () => offer.ReceivedServerResponse);
+            var shop = PowerUpShop(rig, PowerUpType.Bomb);
+            shop.OnClick();
+            Refused(BuyPowerUp, "powerups/use_in_game_power_up/1 {\"Type\":\"Bomb\",\"IsSuccess\":false}", () => shop.ReceivedServerResponse);
+            rig.Frame(11);
+            Assert.True(shop && offer);
+            Assert.False(bomb.HasComponent(S.ForceUse) || Pools.scene.hasMissionResult);
+            Assert.Equal(0, Pools.scene.remainingMovesCounter.MovesLeft);
         }
 
         private static bool Selected(ShopTab tab)
@@ -327,14 +361,14 @@ namespace MahjongTale.Tests.Client
         [Fact]
         public void Job21_PowerUpsMigration()
         {
-            Pools.persistent.CreateEntity().AddPlayerPowerUpsMigrationMessage(new PlayerPowerUpsMigrationMessage { PowerUpsAwarded = new List<PowerUpType> { PowerUpType.Hint, PowerUpType.Bomb } });
-            var window = Build(rig, WindowContentType.PowerUpsMigration, Prefab<PowerUpsMigrationContentBehaviour>());
-            var content = window.GetComponentInChildren<PowerUpsMigrationContentBehaviour>();
+            var content = Pushed<PowerUpsMigrationContentBehaviour>(WindowContentType.PowerUpsMigration,
+                "content/power_ups_migration/1 {\"PowerUpsAwarded\":[\"Hint\",\"Bomb\"]}");
+            Assert.Equal("Power-ups for you", Object.FindObjectOfType<WindowBuilderBehaviour>().TitleField.text);
             Assert.Equal(new[] { false, true, true }, new[] { "_reshufflePowerUp", "_hintPowerUp", "_bombPowerUp" }.Select(f => Shown(content, f)));
             Assert.Equal(0, Count(Pools.persistent, P.PlayerPowerUpsMigrationMessage));
             content.CloseBaseWindow();
             rig.Frame();
-            Assert.False(window);
+            Assert.False(content);
         }
 
         [Fact]
@@ -378,7 +412,8 @@ namespace MahjongTale.Tests.Client
             Coins(rig, 100);
             window.OnPurchaseButtonClicked();
             rig.RunUntil(() => rig.Logged(BuyRecovery) == 1, "buy");
-            rig.Frame(11);
+            rig.Server.Execute("send powerups/use_in_game_recovery/1 {\"IsSuccess\":true}");
+            rig.RunUntil(() => !window, "the answer");
             Assert.Equal(5, Pools.scene.remainingMovesCounter.MovesLeft);
             Assert.Equal(120f, Pools.scene.remainingTimeCounter.SecondsLeft);
             Assert.False(window);

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Assets.Scripts.SharedScripts.Components;
 using Entitas;
 using Mahjong.Client;
 using Mahjong.Shared;
@@ -166,8 +165,8 @@ namespace MahjongTale.Tests.Client
                 chest.OpenChest();
                 rig.RunUntil(() => rig.Logged("content/claim_gacha/1 {\"Type\":\"Normal\"}") == 1, "the claim");
                 chest.BuyChest();
-                var buy = Assert.Single(Pools.scene.GetEntities(Matcher.AllOf(SceneComponentIds.GachaBuy)));
-                Assert.Equal(GachaType.Normal, Component<GachaBuyComponent>(buy, SceneComponentIds.GachaBuy).type);
+                rig.RunUntil(() => rig.Logged("shop/buy_gacha/1 {\"Type\":\"Normal\"}") == 1, "the purchase");
+                Assert.Empty(Pools.scene.GetEntities(Matcher.AllOf(SceneComponentIds.GachaBuy)));
 
                 Send(rig, "shop/gacha_receipt/1 {\"IsSuccess\":true,\"Type\":\"Normal\"}");
                 rig.RunUntil(() => Events(EventName.buy_gacha).Count == 1, "the buy_gacha event");
@@ -234,7 +233,7 @@ namespace MahjongTale.Tests.Client
                 Assert.True(Part("Contents/Chests/AdChest/Unavailable").activeInHierarchy);
                 Assert.False(Part("Contents/Chests/AdChest/Active").activeInHierarchy || Part("Contents/Chests/AdChest/Waiting").activeInHierarchy);
                 Part("Contents/Chests/AdChest/Unavailable").SetActive(false);
-                Pools.persistent.CreateEntity().AddComponent(PersistentComponentIds.SecondsElapsed, new SecondsElapsedComponent { ElapsedSeconds = 1 });
+                rig.Frame(11);
                 Assert.True(Part("Contents/Chests/AdChest/Unavailable").activeInHierarchy);
                 Assert.False(Has(PersistentComponentIds.LocalNotification));
 
@@ -246,11 +245,11 @@ namespace MahjongTale.Tests.Client
 
                 // With an ad service: active once the interval has passed, else waiting with its countdown and a notification.
                 AdvertisementPlayingSystem.AdServiceAvailable = true;
-                Pools.persistent.CreateEntity().AddComponent(PersistentComponentIds.SecondsElapsed, new SecondsElapsedComponent { ElapsedSeconds = 2 });
+                rig.Frame(11);
                 Assert.True(Part("Contents/Chests/AdChest/Active").activeInHierarchy);
                 Assert.False(Part("Contents/Chests/AdChest/Unavailable").activeInHierarchy);
                 PlayerPrefs.SetInt("LAST_AD_SHOWN_TIMESTAMP", DateTime.Now.GetUnixTime() - 600);
-                Pools.persistent.CreateEntity().AddComponent(PersistentComponentIds.SecondsElapsed, new SecondsElapsedComponent { ElapsedSeconds = 3 });
+                rig.Frame(11);
                 Assert.True(Part("Contents/Chests/AdChest/Waiting").activeInHierarchy);
                 Assert.False(Part("Contents/Chests/AdChest/Active").activeInHierarchy);
                 Assert.Matches("^00:(49:[5-9]\\d|50:00)$", Part("Contents/Chests/AdChest/TimeLeft").GetComponent<Text>().text);

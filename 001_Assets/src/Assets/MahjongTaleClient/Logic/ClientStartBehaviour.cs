@@ -4,8 +4,10 @@ using Mahjong.Client;
 using Mahjong.Shared;
 using MahjongTaleClient.Configuration;
 using MahjongTaleClient.SharedScripts.Systems;
+using MahjongTaleClient.SharedScripts.Systems.Game.Gameplay.PowerUps;
 using MahjongTaleClient.SharedScripts.Systems.Network;
 using MahjongTaleClient.SharedScripts.Systems.Onboarding;
+using MahjongTaleClient.SharedScripts.Systems.Shop;
 using MahjongTaleClient.SharedScripts.Systems.Translations;
 using MahjongTaleClient.SharedScripts.Systems.UserInterface;
 using Newtonsoft.Json;
@@ -20,6 +22,8 @@ namespace MahjongTaleClient {
     /// </summary>
     public class ClientStartBehaviour : MonoBehaviour {
         private const string LOCAL_CONFIG_FILE = "LocalConfig.json";
+        private const string FORCE_UPDATE_TITLE_KEY = "IDS_FORCE_UPDATE";
+        private const string POWER_UPS_MIGRATION_TITLE_KEY = "IDS_POWER_UPS_MIGRATION";
 
         // Set on the boot scene, as the prefabs are set on PrefabsEntityCreatorBehaviour.
         public SoundsComponent sounds;
@@ -28,6 +32,7 @@ namespace MahjongTaleClient {
 
         private ReactiveSystem[] _reactiveSystems;
         private InGameWindowManagementSystem _inGameWindowManagementSystem;
+        private SecondsElapsedSystem _secondsElapsedSystem;
 
         private void Awake() {
             DontDestroyOnLoad(gameObject);
@@ -53,11 +58,19 @@ namespace MahjongTaleClient {
                 new InventoryUpdateProcessingSystem(),
                 new ProfileUpdateProcessingSystem(),
                 new PlayersCollectionsProcessingSystem(),
+                new UseInGamePowerUpMessageProcessingSystem(),
+                new InGameRecoveryMessageProcessingSystem(),
+                new GachaBuyingSystem(),
+                new ReconnectingSystem(),
                 new DeveloperRefreshingSystem(),
+                new WindowContentOpeningSystem(PersistentMatcher.ClientUpgradeRequiredMessage, WindowContentType.ForceUpdate, FORCE_UPDATE_TITLE_KEY),
+                new WindowContentOpeningSystem(PersistentMatcher.PlayerPowerUpsMigrationMessage, WindowContentType.PowerUpsMigration, POWER_UPS_MIGRATION_TITLE_KEY),
                 new WindowBuildingSystem(),
-                new OverlayOnboardingInitializationSystem()
+                new OverlayOnboardingInitializationSystem(),
+                new DialogOnboardingInitializationSystem()
             };
             _inGameWindowManagementSystem = new InGameWindowManagementSystem();
+            _secondsElapsedSystem = new SecondsElapsedSystem();
             Pools.persistent.CreateEntity()
                 .IsUpdateTranslationsFromStreamingAssets(true);
         }
@@ -76,6 +89,7 @@ namespace MahjongTaleClient {
             }
 
             _inGameWindowManagementSystem.Execute();
+            _secondsElapsedSystem.Execute();
         }
     }
 }

@@ -214,6 +214,7 @@ namespace MahjongTaleClient.Network {
             _pelsaraConnector.Closed += (sender, args) => {
                 ConnectionUtility.CloseNetworkErrorWindow();
                 ConnectionUtility.OpenDisconnectedWindow();
+                ConnectionUtility.EnableReconnectButton();
                 if (_tryingToReconnect)
                     LogPelsaraConnectorMessage("Reconnection failed because of timeout...");
                 else

@@ -4,6 +4,7 @@ using Eppy;
 using Entitas;
 using Mahjong.Client;
 using MahjongTaleClient.SharedScripts.Components.Network;
+using UnityScripts.Popups.Contents;
 
 namespace UnityScripts.Logic.Network {
     // The windows that tell the player about the connection: the connecting window, an in-game window over the
@@ -23,6 +24,13 @@ namespace UnityScripts.Logic.Network {
         public static void CloseConnectingWindow() {
             if (IsConnectingWindowOpen()) Pools.scene.SafeDestroyEntity(_connectingWindowEntity);
             _connectingWindowEntity = null;
+        }
+
+        // The connection closed while the connecting window is open: the player may connect again from it.
+        public static void EnableReconnectButton() {
+            if (IsConnectingWindowOpen() && _connectingWindowEntity.HasComponent(SceneComponentIds.View)) {
+                _connectingWindowEntity.view.gameObject.GetComponent<ConnectingWindowBehaviour>().EnableReconnectButton();
+            }
         }
 
         public static void OpenDisconnectedWindow() {

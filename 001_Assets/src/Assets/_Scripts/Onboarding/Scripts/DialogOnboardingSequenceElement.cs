@@ -24,10 +24,17 @@ namespace MahjongTaleClient.UnityScripts.Tools.Sequences
 
     public override void Play()
     {
+      var dialogs = BuildOnboardingDialogs(_trigger, _roomId, _spotId, _missionId).ToArray();
+      if (dialogs.Length == 0)
+      {
+        ReportPlaybackFinished();
+        return;
+      }
+
       var prefabs = PrefabsUtility.GetPrefabs();
       var onboardingObject = UnityEngine.Object.Instantiate(prefabs.DialogOnboarding);
       var onboardingBehaviour = onboardingObject.AddComponent<MahjongTaleClient.Onboarding.DialogOnboardingBehaviour>();
-      onboardingBehaviour.Prepare(BuildOnboardingDialogs(_trigger, _roomId, _spotId, _missionId).ToArray());
+      onboardingBehaviour.Prepare(dialogs);
       onboardingBehaviour.OnCompleteAction = ReportPlaybackFinished;
     }
 

@@ -49,6 +49,19 @@ public partial class PersistentMatcher {
 		}
 	}
 
+	static IMatcher _matcherClientUpgradeRequiredMessage;
+
+	public static IMatcher ClientUpgradeRequiredMessage {
+		get {
+			if (_matcherClientUpgradeRequiredMessage == null) {
+				var matcher = (Matcher)Matcher.AllOf(PersistentComponentIds.ClientUpgradeRequiredMessage);
+				matcher.componentNames = PersistentComponentIds.componentNames;
+				_matcherClientUpgradeRequiredMessage = matcher;
+			}
+			return _matcherClientUpgradeRequiredMessage;
+		}
+	}
+
 	static IMatcher _matcherClientNetworkManager;
 
 	public static IMatcher ClientNetworkManager {
@@ -582,6 +595,32 @@ public partial class PersistentMatcher {
 		}
 	}
 
+	static IMatcher _matcherUseInGamePowerUpMessage;
+
+	public static IMatcher UseInGamePowerUpMessage {
+		get {
+			if (_matcherUseInGamePowerUpMessage == null) {
+				var matcher = (Matcher)Matcher.AllOf(PersistentComponentIds.UseInGamePowerUpMessage);
+				matcher.componentNames = PersistentComponentIds.componentNames;
+				_matcherUseInGamePowerUpMessage = matcher;
+			}
+			return _matcherUseInGamePowerUpMessage;
+		}
+	}
+
+	static IMatcher _matcherUseInGameRecoveryMessage;
+
+	public static IMatcher UseInGameRecoveryMessage {
+		get {
+			if (_matcherUseInGameRecoveryMessage == null) {
+				var matcher = (Matcher)Matcher.AllOf(PersistentComponentIds.UseInGameRecoveryMessage);
+				matcher.componentNames = PersistentComponentIds.componentNames;
+				_matcherUseInGameRecoveryMessage = matcher;
+			}
+			return _matcherUseInGameRecoveryMessage;
+		}
+	}
+
 	static IMatcher _matcherWaitingForServerResponse;
 
 	public static IMatcher WaitingForServerResponse {
@@ -738,6 +777,19 @@ public partial class SceneMatcher {
 				_matcherFrozenTimeCounter = matcher;
 			}
 			return _matcherFrozenTimeCounter;
+		}
+	}
+
+	static IMatcher _matcherGachaBuy;
+
+	public static IMatcher GachaBuy {
+		get {
+			if (_matcherGachaBuy == null) {
+				var matcher = (Matcher)Matcher.AllOf(SceneComponentIds.GachaBuy);
+				matcher.componentNames = SceneComponentIds.componentNames;
+				_matcherGachaBuy = matcher;
+			}
+			return _matcherGachaBuy;
 		}
 	}
 

@@ -1010,6 +1010,8 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public MahjongTaleClient.SharedScripts.Components.Network.Messages.Gameplay.UseInGamePowerUpMessageComponent useInGamePowerUpMessage { get { return (MahjongTaleClient.SharedScripts.Components.Network.Messages.Gameplay.UseInGamePowerUpMessageComponent)GetComponent(PersistentComponentIds.UseInGamePowerUpMessage); } }
+
 		public Entity AddUseInGamePowerUpMessage(MahjongTaleLogic.Communication.Messages.Gameplay.PowerUps.UseInGamePowerUpMessage newMessage) {
 			var component = CreateComponent<MahjongTaleClient.SharedScripts.Components.Network.Messages.Gameplay.UseInGamePowerUpMessageComponent>(PersistentComponentIds.UseInGamePowerUpMessage);
 			component.message = newMessage;
@@ -1018,6 +1020,8 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public SharedScripts.Components.Network.Messages.Recovery.UseInGameRecoveryMessageComponent useInGameRecoveryMessage { get { return (SharedScripts.Components.Network.Messages.Recovery.UseInGameRecoveryMessageComponent)GetComponent(PersistentComponentIds.UseInGameRecoveryMessage); } }
+
 		public Entity AddUseInGameRecoveryMessage(MahjongTaleLogic.Communication.Messages.Gameplay.PowerUps.UseInGameRecoveryMessage newMessage) {
 			var component = CreateComponent<SharedScripts.Components.Network.Messages.Recovery.UseInGameRecoveryMessageComponent>(PersistentComponentIds.UseInGameRecoveryMessage);
 			component.message = newMessage;

@@ -286,6 +286,8 @@ namespace Entitas {
 	}
 
 	public partial class Entity {
+		public Mahjong.Client.GachaBuyComponent gachaBuy { get { return (Mahjong.Client.GachaBuyComponent)GetComponent(SceneComponentIds.GachaBuy); } }
+
 		public Entity AddGachaBuy(MahjongTaleLogic.Communication.Enumerations.GachaType newType) {
 			var component = CreateComponent<Mahjong.Client.GachaBuyComponent>(SceneComponentIds.GachaBuy);
 			component.type = newType;
