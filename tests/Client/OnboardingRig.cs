@@ -19,8 +19,9 @@ using UnityEngine.UI;
 namespace MahjongTale.Tests.Client
 {
     // What the onboarding meets in the game: the engine's part (the onboarding prefab with its two dialog contents,
-    // hidden until the code shows them, cameras and dim button, the pointer, the avatars) and the missing game board's part (tiles, the board
-    // camera, power-up buttons, the remaining-moves counter), put in place as Unity and the board would.
+    // hidden until the code shows them, cameras and dim button, the pointer, the avatars) and the missing game board's
+    // part (tiles, the board camera, power-up buttons, the remaining-moves counter), put in place as Unity and the board
+    // would.
     internal static class OnboardingRig
     {
         public static readonly Sprite Fox = new Sprite(), Mouse = new Sprite();

@@ -209,8 +209,9 @@ namespace MahjongTale.Tests.Client
                 Part(packs + "HintsBasic").GetComponent<PowerUpPackShopItemBehaviour>().Claim();
                 var medium = Part(packs + "MediumPack").GetComponent<PowerUpPackShopItemBehaviour>();
                 medium.Purchase();
-                rig.RunUntil(() => rig.Logged("shop/buy_powerup_pack/1 {\"PackType\":\"MediumPack\"}") == 1, "the purchase");
-                Assert.Equal(1, rig.Logged("shop/claim_powerup_pack/1 {\"Type\":\"HintsBasic\"}"));
+                // the connector sends each message asynchronously: the two may reach the server in either order
+                rig.RunUntil(() => rig.Logged("shop/buy_powerup_pack/1 {\"PackType\":\"MediumPack\"}") == 1
+                    && rig.Logged("shop/claim_powerup_pack/1 {\"Type\":\"HintsBasic\"}") == 1, "the claim and the purchase");
 
                 Send(rig, "player/inventory_update/1 {\"HardCurrency\":150}");
                 rig.RunUntil(() => InventoryUtility.GetResource(ResourceType.HardCurrency) == 150, "the coins");
