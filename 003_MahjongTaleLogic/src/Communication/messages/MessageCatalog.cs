@@ -48,7 +48,7 @@ namespace MahjongTaleLogic.Communication.Messages
         public IEnumerable<string> MessageIds => _messageIdToMessageType.Keys;
         public IPelsaraMessage Deserialize(string messageId, string payload)
         {
-            return (IPelsaraMessage)JsonConvert.DeserializeObject(payload, this[messageId]);
+            return JsonConvert.DeserializeObject(payload, this[messageId]) as IPelsaraMessage;
         }
     }
 }
