@@ -275,24 +275,22 @@ namespace Pelsara.StandIn
                                MessageId = messageId,
                                Payload = payload,
                                InResponseTo = inResponseTo,
-                               SentTimestamp = (long) (DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds
+                               SentTimestamp = (long) (DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds
                            };
             return PelsaraProtocol.BuildGameLogicMessage(EnvelopeId, JsonConvert.SerializeObject(envelope, Json.Settings));
         }
 
-        // CompressedMessage: length, type, uncompressed length, compressed length, a placeholder int, then the zlib stream of a whole frame
-        // (PelsaraProtocolMessageProcessor reads the compressed data from byte 20 on).
+        // CompressedMessage: length, type, uncompressed length, compressed length, then the zlib stream of a whole frame.
         private static byte[] Compress(byte[] frame)
         {
             var compressed = ZlibStream.CompressBuffer(frame);
             using (var stream = new MemoryStream())
             using (var writer = new BinaryWriter(stream))
             {
-                writer.Write(20 + compressed.Length);
+                writer.Write(16 + compressed.Length);
                 writer.Write((int) PelsaraMessageType.CompressedMessage);
                 writer.Write(frame.Length);
                 writer.Write(compressed.Length);
-                writer.Write(0);
                 writer.Write(compressed);
                 writer.Flush();
                 return stream.ToArray();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using MahjongTaleLogic.Communication.Messages.Gamestate.Connection;
 using MahjongTaleLogic.Communication.Pelsara;
@@ -72,6 +73,17 @@ namespace MahjongTale.Tests.Connector
                 rig.WaitFor(() => rig.Received.Any(m => m.MessageId == "connection/initialization_completed/1"), "initialization completed");
                 Assert.DoesNotContain(rig.Received, m => m.MessageId == "connection/initialization_started/1");
                 GC.KeepAlive(handler);
+
+                // An inline handler nothing else holds still gets its reply when a collection runs before it arrives.
+                var replies = new ConcurrentQueue<IPelsaraMessage>();
+                rig.Server.Execute("ack off");
+                SendAwaitingReply(rig.Connector, replies);
+                rig.WaitForLog(": player/set_nickname/1 {\"Nickname\":\"Di\"}");
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                rig.Server.Execute("reply connection/initialization_started/1");
+                rig.Server.Execute("ack on");
+                rig.WaitFor(() => replies.Count == 1, "the reply to an inline handler");
             }
         }
 
@@ -134,6 +146,21 @@ namespace MahjongTale.Tests.Connector
                 Assert.Equal("Reconnect failed", closed.Reason);
                 Assert.Equal(PelsaraConnectionStatus.Closed, rig.Connector.ConnectionStatus);
             }
+
+            // Untested, a socket the server has been silent on for the inactivity timeout is closed and opened again.
+            using (var rig = new Rig())
+            {
+                rig.Connector.EnableConnectionTesting = false;
+                rig.Connector.InactivityTimeout = TimeSpan.FromSeconds(1);
+                rig.Connect();
+                rig.WaitFor(() => rig.Events.Contains("Reconnected"), "reconnected after closing the stale socket");
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void SendAwaitingReply(PelsaraConnector connector, ConcurrentQueue<IPelsaraMessage> replies)
+        {
+            connector.SendMessage(Nickname, "{\"Nickname\":\"Di\"}", false, replies.Enqueue);
         }
 
         private sealed class Rig : IDisposable

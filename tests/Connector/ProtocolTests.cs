@@ -12,12 +12,12 @@ namespace MahjongTale.Tests.Connector
     {
         private readonly PelsaraProtocolMessageProcessor _processor = new PelsaraProtocolMessageProcessor();
 
-        // Header: length, type, uncompressed length, compressed length, 4 more bytes; the zlib data starts at byte 20.
+        // Header: length, type, uncompressed length, compressed length; the zlib data starts at byte 16.
         private static byte[] CompressedFrame(byte[] inner, int declaredLength)
         {
             var compressed = ZlibStream.CompressBuffer(inner);
             var frame = new List<byte>();
-            foreach (var value in new[] { 20 + compressed.Length, (int) PelsaraMessageType.CompressedMessage, declaredLength, compressed.Length, 0 })
+            foreach (var value in new[] { 16 + compressed.Length, (int) PelsaraMessageType.CompressedMessage, declaredLength, compressed.Length })
             {
                 frame.AddRange(BitConverter.GetBytes(value));
             }
@@ -60,6 +60,11 @@ namespace MahjongTale.Tests.Connector
             buffer.AddRange(logic.Skip(10));
             Assert.Equal(PelsaraMessageType.GameLogicMessage, _processor.ReadMessageFromBuffer(buffer).Type);
             Assert.Empty(buffer);
+
+            // A session frame read and written again keeps its parts.
+            var session = _processor.ReadMessageFromBuffer(new List<byte>(_processor.Process(PelsaraProtocol.BuildSessionMessage(7, 8, "loc", "sess", 1, 9, 2, 0x0100007Fu))));
+            var again = _processor.ReadMessageFromBuffer(new List<byte>(_processor.Process(session)));
+            Assert.Equal(session.Parts.Select(p => p.Value), again.Parts.Select(p => p.Value));
         }
 
         [Fact]

@@ -4,7 +4,7 @@ namespace Pelsara.Connector
     {
         public long LastEmissionTimestamp { get; set; }
         public PelsaraProtocolMessage SentMessage { get; set; }
-        public System.WeakReference ResponseHandler { get; set; }
+        public System.Action<MahjongTaleLogic.Communication.Pelsara.IPelsaraMessage> ResponseHandler { get; set; }
         public bool MessageAcknowledged { get; set; }
         public int ResponsesReceived { get; set; }
         public int LastResponseReceivedTimestamp { get; set; }

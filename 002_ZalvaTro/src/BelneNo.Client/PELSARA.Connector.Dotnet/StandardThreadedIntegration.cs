@@ -16,7 +16,10 @@ namespace Pelsara.Connector
                 action();
             });
 
-            _threads.Add(t);
+            lock (_threads)
+            {
+                _threads.Add(t);
+            }
             t.Start();
         }
 
@@ -32,7 +35,10 @@ namespace Pelsara.Connector
                 }
             });
 
-            _threads.Add(t);
+            lock (_threads)
+            {
+                _threads.Add(t);
+            }
             t.Start();
         }
 
@@ -45,9 +51,12 @@ namespace Pelsara.Connector
 
         public void Dispose()
         {
-            foreach (var thread in _threads)
+            lock (_threads)
             {
-                thread.Abort();
+                foreach (var thread in _threads)
+                {
+                    thread.Abort();
+                }
             }
         }
     }

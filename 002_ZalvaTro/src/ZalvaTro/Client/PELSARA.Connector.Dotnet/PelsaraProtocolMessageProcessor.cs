@@ -142,7 +142,7 @@ namespace Pelsara.Connector
                     message.Parts.Add(new PelsaraProtocolMessagePart
                         {Type = PelsaraMessagePartType.Integer, Value = ParseBufferInt(payload, ref position)});
                     message.Parts.Add(new PelsaraProtocolMessagePart
-                        {Type = PelsaraMessagePartType.Integer, Value = ParseBufferUnsignedInt(payload, ref position)});
+                        {Type = PelsaraMessagePartType.UnsignedInteger, Value = ParseBufferUnsignedInt(payload, ref position)});
                     break;
                 case PelsaraMessageType.ConnectionAccept:
                     break;
@@ -176,7 +176,7 @@ namespace Pelsara.Connector
                         throw new CorruptedMessageException("Corrupted message received. Uncompressed length < 8 bytes.");
                     }
 
-                    var uncompressedPayload = UncompressPayload(payload.Skip(20).ToArray(), uncompressedLength);
+                    var uncompressedPayload = UncompressPayload(payload.Skip(position).ToArray(), uncompressedLength);
                     return ProcessPelsaraMessagePayload(uncompressedPayload);
                 case PelsaraMessageType.Access:
                     message.Parts.Add(new PelsaraProtocolMessagePart

@@ -136,29 +136,32 @@ namespace Pelsara.Connector
         {
             long currentTimestamp = GetPosixTimestamp();
 
-            Guid[] acknowledgedEnvelopes = _pendingAcknowledgments.Where(kv => kv.Value.MessageAcknowledged || (kv.Value.ResponsesReceived > 0 && currentTimestamp - kv.Value.LastResponseReceivedTimestamp > 2))
-                                                                  .Select(kv => kv.Key)
-                                                                  .ToArray();
-            Guid[] envelopesToDismiss = _receivedEnvelopesTimestamps.Where(kv => currentTimestamp - kv.Value > 60)
-                                                                    .Select(kv => kv.Key)
-                                                                    .ToArray();
-
-            foreach (var guid in acknowledgedEnvelopes)
+            lock (_pendingAcknowledgments)
             {
-                LogMessage($"Assuming {guid} was properly processed as it's acknowledged or at least one answer arrived. Removing from pending list.", LoggingLevel.Verbose);
-                _pendingAcknowledgments.Remove(guid);
-            }
+                Guid[] acknowledgedEnvelopes = _pendingAcknowledgments.Where(kv => kv.Value.MessageAcknowledged || (kv.Value.ResponsesReceived > 0 && currentTimestamp - kv.Value.LastResponseReceivedTimestamp > 2))
+                                                                      .Select(kv => kv.Key)
+                                                                      .ToArray();
+                Guid[] envelopesToDismiss = _receivedEnvelopesTimestamps.Where(kv => currentTimestamp - kv.Value > 60)
+                                                                        .Select(kv => kv.Key)
+                                                                        .ToArray();
 
-            foreach (var guid in envelopesToDismiss)
-            {
-                _receivedEnvelopesTimestamps.Remove(guid);
-            }
+                foreach (var guid in acknowledgedEnvelopes)
+                {
+                    LogMessage($"Assuming {guid} was properly processed as it's acknowledged or at least one answer arrived. Removing from pending list.", LoggingLevel.Verbose);
+                    _pendingAcknowledgments.Remove(guid);
+                }
 
-            foreach (PendingAckInfo pendingAcknowledgment in _pendingAcknowledgments.Values.Where(i => i.LastEmissionTimestamp < currentTimestamp))
-            {
-                LogMessage($"Resending {pendingAcknowledgment.EnvelopeId}...", LoggingLevel.Verbose);
-                SendPelsaraMessageAsync(pendingAcknowledgment.SentMessage);
-                pendingAcknowledgment.LastEmissionTimestamp = currentTimestamp;
+                foreach (var guid in envelopesToDismiss)
+                {
+                    _receivedEnvelopesTimestamps.Remove(guid);
+                }
+
+                foreach (PendingAckInfo pendingAcknowledgment in _pendingAcknowledgments.Values.Where(i => i.LastEmissionTimestamp < currentTimestamp))
+                {
+                    LogMessage($"Resending {pendingAcknowledgment.EnvelopeId}...", LoggingLevel.Verbose);
+                    SendPelsaraMessageAsync(pendingAcknowledgment.SentMessage);
+                    pendingAcknowledgment.LastEmissionTimestamp = currentTimestamp;
+                }
             }
 
             return true;
@@ -430,7 +433,10 @@ namespace Pelsara.Connector
                 case PelsaraMessageType.GameLogicMessage:
                     var logicMessageId = (string) message.Parts[0].Value;
                     var logicMessagePayload = (string) message.Parts[1].Value;
-                    HandleLogicMessage(logicMessageId, logicMessagePayload);
+                    lock (_pendingAcknowledgments)
+                    {
+                        HandleLogicMessage(logicMessageId, logicMessagePayload);
+                    }
                     break;
 
                 case PelsaraMessageType.ConnectionRetry:
@@ -490,11 +496,10 @@ namespace Pelsara.Connector
                     LogMessage($"Received response for envelope: {pendingAckInfo.EnvelopeId}.", LoggingLevel.Verbose);
                     pendingAckInfo.ResponsesReceived++;
 
-                    if (pendingAckInfo.ResponseHandler.IsAlive && pendingAckInfo.ResponseHandler.Target != null)
+                    if (pendingAckInfo.ResponseHandler != null)
                     {
-                        var responseHandler = (Action<IPelsaraMessage>) pendingAckInfo.ResponseHandler.Target;
                         LogMessage($"Invoking reply callback for envelope: {pendingAckInfo.EnvelopeId}.", LoggingLevel.Verbose);
-                        responseHandler.Invoke(_messageCatalog.Deserialize(messageId, payload));
+                        pendingAckInfo.ResponseHandler.Invoke(_messageCatalog.Deserialize(messageId, payload));
                         return;
                     }
                 }
@@ -655,6 +660,7 @@ namespace Pelsara.Connector
                 LogMessage("Closing stale connection...");
                 _afterSocketClosedCallback = () =>
                                              {
+                                                 ConnectionStatus = PelsaraConnectionStatus.Reconnecting;
                                                  _socket.ConnectAsync();
                                                  _pendingReconnects--;
                                              };
@@ -667,7 +673,7 @@ namespace Pelsara.Connector
             }
         }
 
-        private long GetPosixTimestamp() => (long) (DateTime.Now - _posixEpoch).TotalSeconds;
+        private long GetPosixTimestamp() => (long) (DateTime.UtcNow - _posixEpoch).TotalSeconds;
 
         private void LogMessage(string message, LoggingLevel level = LoggingLevel.Normal)
         {
@@ -761,13 +767,16 @@ namespace Pelsara.Connector
                                };
 
                 outgoingMessage = PelsaraProtocol.BuildGameLogicMessage(_envelopeMessageId, JsonConvert.SerializeObject(envelope, Json.Settings));
-                _pendingAcknowledgments[envelope.EnvelopeId] = new PendingAckInfo
-                                                               {
-                                                                   SentMessage = outgoingMessage,
-                                                                   ResponseHandler = new WeakReference(responseHandler),
-                                                                   LastEmissionTimestamp = envelope.SentTimestamp,
-                                                                   EnvelopeId = envelope.EnvelopeId
-                                                               };
+                lock (_pendingAcknowledgments)
+                {
+                    _pendingAcknowledgments[envelope.EnvelopeId] = new PendingAckInfo
+                                                                   {
+                                                                       SentMessage = outgoingMessage,
+                                                                       ResponseHandler = responseHandler,
+                                                                       LastEmissionTimestamp = envelope.SentTimestamp,
+                                                                       EnvelopeId = envelope.EnvelopeId
+                                                                   };
+                }
                 LogMessage($"Boxing message into envelope with ID: {envelope.EnvelopeId}...", LoggingLevel.Verbose);
             }
             else
