@@ -87,6 +87,7 @@ namespace MahjongTale.Tests.Client
             {
                 var tiles = TileOnboarding(rig, OverlayOnboardingTrigger.CollectingTiles);
                 Assert.Equal("Match two free tiles of the same kind to collect them.", Text());
+                Assert.True(Shown().GetComponent<OnboardingBehaviour>().IsOpened);
                 Assert.Equal(7, Shown().UiOverlayCamera.orthographicSize);
                 Assert.Equal(-10, Shown().OverlayCamera.transform.position.z);
                 AssertHighlighted(tiles, "A1 A2", "A1 A2");
@@ -136,6 +137,22 @@ namespace MahjongTale.Tests.Client
                 rig.Frame(8);
                 Assert.Null(Shown());
                 Assert.Equal("", Names(tiles, Locked));
+            }
+
+            // A big tile whose twin is not free, and no blocked tile between a pair: nothing to show, and the sequence goes on.
+            using (var rig = OnboardingRig.Boot())
+            {
+                Board(new object[] { "D1", TileType.Winds_1, 0, 8, 0, true, 4 }, new object[] { "D2", TileType.Winds_1, 4, 8, 0, false });
+                foreach (var trigger in new[] { OverlayOnboardingTrigger.CollectingTilesOfDifferentSizes, OverlayOnboardingTrigger.PairingBlockedTiles })
+                {
+                    StartMission(rig, trigger);
+                    LoadBoard(rig);
+                    var after = new Step();
+                    PlayableSequenceUtility.AddElementToSceneSequence(after);
+                    Assert.Null(Shown());
+                    Assert.Equal(1, after.Played);
+                    after.Finish();
+                }
             }
         }
 

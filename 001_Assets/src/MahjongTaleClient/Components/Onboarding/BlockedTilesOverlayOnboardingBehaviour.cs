@@ -35,6 +35,12 @@ namespace MahjongTaleClient.Onboarding
 			Pools.scene.GetGroup(Matcher.AllOf(SceneMatcher.Tile, SceneMatcher.Collected)).OnEntityAdded -= OnTilesCollected;
 		}
 
+		protected override void OnDestroy()
+		{
+			base.OnDestroy();
+			Pools.scene.GetGroup(Matcher.AllOf(SceneMatcher.Tile, SceneMatcher.Collected)).OnEntityAdded -= OnTilesCollected;
+		}
+
 		private void HintEntities(IEnumerable<Entity> entities)
 		{
 			foreach (var entity in entities)

@@ -46,7 +46,7 @@ namespace MahjongTaleClient.Onboarding
 
 		public void OpenWindow()
 		{
-			WindowEntity.IsOpenedWindow(false);
+			WindowEntity.IsOpenedWindow(true);
 			windowStructure.WindowContainer.SetActive(true);
 		}
 
@@ -105,7 +105,7 @@ namespace MahjongTaleClient.Onboarding
 			DestroyElement();
 		}
 
-		private void OnDestroy()
+		protected virtual void OnDestroy()
 		{
 			Pools.scene.SafeDestroyEntity(WindowEntity);
 		}
@@ -142,7 +142,7 @@ namespace MahjongTaleClient.Onboarding
 			foreach(var windowContent in windowStructure.Contents)
 			{
 				var rect = windowContent.GetComponent<RectTransform>();
-				rect.anchoredPosition = new Vector2(rect.anchoredPosition.x, DialogOnboardingContent.DialogContentTopPositionY);
+				rect.anchoredPosition = new Vector2(rect.anchoredPosition.x, y);
 			}
 		}
 	}

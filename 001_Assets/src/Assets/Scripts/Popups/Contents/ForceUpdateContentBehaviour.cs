@@ -26,12 +26,12 @@ namespace MahjongTaleClient.UnityScripts.Popups.Contents
             buttonSequence.Append(downloadButton.transform.DOScale(Vector3.one * _buttonScale, _tweenTime));
             buttonSequence.Append(downloadButton.transform.DOScale(Vector3.one, _tweenTime));
             buttonSequence.Append(DOVirtual.DelayedCall(_waitBetweenTweensTime, () => { }, false));
-            buttonSequence.SetLoops(-1);
+            buttonSequence.SetLoops(-1).SetTarget(this);
             buttonSequence.Play();
             
             var rosetteSequence = DOTween.Sequence();
             rosetteSequence.Append(rosette.DORotate(new Vector3(0f,0f,45f), _rosetteRotationTime).SetEase(Ease.Linear));
-            rosetteSequence.SetLoops(-1);
+            rosetteSequence.SetLoops(-1).SetTarget(this);
             rosetteSequence.Play();
             
             SendAnalyticsEvent();
@@ -54,6 +54,11 @@ namespace MahjongTaleClient.UnityScripts.Popups.Contents
         {
             windowBase.CloseWindow();
             ((IDestroyable)windowBase).DestroyElement();
+        }
+
+        private void OnDestroy()
+        {
+            DOTween.Kill(this);
         }
 
         private void SendAnalyticsEvent()

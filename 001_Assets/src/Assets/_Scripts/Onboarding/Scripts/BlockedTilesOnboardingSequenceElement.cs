@@ -23,6 +23,11 @@ namespace MahjongTaleClient.Onboarding
     public override void Play()
     {
       FetchElements();
+      if (_blockingTiles == null || _blockedTiles.Contains(null))
+      {
+        ReportPlaybackFinished();
+        return;
+      }
 
       var onboardingBehaviour = OnboardingObject.AddComponent<BlockedTilesOverlayOnboardingBehaviour>();
 

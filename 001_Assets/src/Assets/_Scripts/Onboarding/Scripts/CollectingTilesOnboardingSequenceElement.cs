@@ -19,6 +19,11 @@ namespace MahjongTaleClient.Onboarding
     public override void Play()
     {
       FetchElements();
+      if (_fetchedElements == null)
+      {
+        ReportPlaybackFinished();
+        return;
+      }
 
       var onboardingBehaviour = OnboardingObject.AddComponent<TileOverlayOnboardingBehaviour>();
 
@@ -34,8 +39,8 @@ namespace MahjongTaleClient.Onboarding
       // find a pair of interactive tiles
       _fetchedElements = Pools.scene.GetGroup(Matcher.AllOf(SceneMatcher.Tile, SceneMatcher.Interactive)).GetEntities()
         .GroupBy(e => e.tile.Type)
-        .First(g => g.Count() >= 2)
-        .Take(2).ToArray();
+        .FirstOrDefault(g => g.Count() >= 2)
+        ?.Take(2).ToArray();
 
       _alreadyFetched = true;
     }

@@ -21,6 +21,11 @@ namespace MahjongTaleClient.Onboarding
     public override void Play()
     {
       FetchElements();
+      if (_pairEntity == null)
+      {
+        ReportPlaybackFinished();
+        return;
+      }
 
       var onboardingBehaviour = OnboardingObject.AddComponent<TileOverlayOnboardingBehaviour>();
 

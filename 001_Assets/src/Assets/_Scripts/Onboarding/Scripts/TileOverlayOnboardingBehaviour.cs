@@ -52,6 +52,12 @@ namespace MahjongTaleClient.Onboarding
       OnboardingPointersUtility.RemovePointerFromGameObject(entity);
     }
 
+    protected override void OnDestroy()
+    {
+      base.OnDestroy();
+      Pools.scene.GetGroup(Matcher.AllOf(SceneMatcher.Tile, SceneMatcher.Collected)).OnEntityAdded -= OnTilesCollected;
+    }
+
     private IEnumerator Hide()
     {
       yield return PlayClosingAnimation();

@@ -77,7 +77,7 @@ namespace MahjongTaleClient.UnityScripts.Popups.Contents.Shop
 
         private void CashPackConfigurationUpdated(Group group, Entity entity, int index, IComponent component)
         {
-            DOVirtual.DelayedCall(0.1f, RefreshCashPackControls);
+            DOVirtual.DelayedCall(0.1f, RefreshCashPackControls).SetTarget(this);
         }
 
         private void OnDestroy()
@@ -86,6 +86,7 @@ namespace MahjongTaleClient.UnityScripts.Popups.Contents.Shop
             {
                 Pools.persistent.GetGroup(PersistentMatcher.ShopConfigurationMessage).OnEntityAdded -= CashPackConfigurationUpdated;
             }
+            DOTween.Kill(this);
         }
 
         [UsedImplicitly]

@@ -22,10 +22,9 @@ namespace MahjongTaleClient.UnityScripts.Popups.Contents.Shop
             _oldValueLabel.GetComponentsInChildren<Text>(true)[0].text = cashPackConfiguration.Quantity.ToString("##,###");
             _cashPackBuyButton.GetComponentsInChildren<Text>(true)[0].text = String.Format("{0:0.00} {1}", cashPackConfiguration.Value, cashPackConfiguration.CurrencyCode);
             var isSpecialOffer = cashPackConfiguration.BonusQuantity > 0;
-            if (!isSpecialOffer)
-            {
-                _oldValueLabel.SetActive(false);
-            }
+            _oldValueLabel.SetActive(isSpecialOffer);
+            _bestPriceObject.SetActive(false);
+            _mostPopularObject.SetActive(false);
             if (cashPackConfiguration.IsBestValue && !isSpecialOffer)
             {
                 _bestPriceObject.SetActive(true);

@@ -250,7 +250,7 @@ namespace UnityScripts.Popups.Contents.Shop
         private void RefreshTitleIds()
         {
             var translatedTextBehaviour = _chestNameText.GetComponent<TranslatedTextBehaviour>();
-            translatedTextBehaviour.textKey = _titleIds;
+            translatedTextBehaviour.textKey = TitleIds;
             _titleIds = TitleIds;
         }
 

@@ -100,6 +100,7 @@ namespace UnityScripts.Popups.Contents.Shop
             }
             else
             {
+                _lockedInfo.gameObject.SetActive(false);
                 RefreshButtons();
             }
         }
