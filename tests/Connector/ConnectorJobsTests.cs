@@ -66,13 +66,11 @@ namespace MahjongTale.Tests.Connector
 
                 // A response handler gets the server's reply whose InResponseTo names the request; the rest come as logic messages.
                 IPelsaraMessage response = null;
-                Action<IPelsaraMessage> handler = m => response = m;
-                rig.Connector.SendMessage("connection/init_connection/1", "{\"AffiliateId\":3}", false, handler);
+                rig.Connector.SendMessage("connection/init_connection/1", "{\"AffiliateId\":3}", false, m => response = m);
                 rig.WaitFor(() => response != null, "the response");
                 Assert.IsType<InitializationStartedMessage>(response);
                 rig.WaitFor(() => rig.Received.Any(m => m.MessageId == "connection/initialization_completed/1"), "initialization completed");
                 Assert.DoesNotContain(rig.Received, m => m.MessageId == "connection/initialization_started/1");
-                GC.KeepAlive(handler);
 
                 // An inline handler nothing else holds still gets its reply when a collection runs before it arrives.
                 var replies = new ConcurrentQueue<IPelsaraMessage>();
@@ -147,7 +145,7 @@ namespace MahjongTale.Tests.Connector
                 Assert.Equal(PelsaraConnectionStatus.Closed, rig.Connector.ConnectionStatus);
             }
 
-            // Untested, a socket the server has been silent on for the inactivity timeout is closed and opened again.
+            // With connection testing off, a socket the server has been silent on for the inactivity timeout is closed and opened again.
             using (var rig = new Rig())
             {
                 rig.Connector.EnableConnectionTesting = false;
