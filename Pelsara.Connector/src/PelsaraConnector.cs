@@ -326,8 +326,7 @@ namespace Pelsara.Connector
         {
             LogMessage("WebSocket is open. Starting handshake with PELSARA server...", LoggingLevel.Verbose);
 
-            PelsaraProtocolMessage pelsaraProtocolMessage = PelsaraProtocol.BuildInitConnectionMessage();
-            SendPelsaraMessageAsync(pelsaraProtocolMessage);
+            SendPelsaraMessageAsync(PelsaraProtocol.BuildInitConnectionMessage());
         }
 
         private void SendPelsaraMessageAsync(PelsaraProtocolMessage message)
@@ -486,8 +485,7 @@ namespace Pelsara.Connector
 
                 //Send a confirmation
                 var ackEnvelope = new PelsaraMessageEnvelopeAcknowledgment { EnvelopeId = envelope.EnvelopeId };
-                var pelsaraProtocolMessage = PelsaraProtocol.BuildGameLogicMessage(_envelopeAcknowledgmentMessageId, JsonConvert.SerializeObject(ackEnvelope));
-                SendPelsaraMessageAsync(pelsaraProtocolMessage);
+                SendPelsaraMessageAsync(PelsaraProtocol.BuildGameLogicMessage(_envelopeAcknowledgmentMessageId, JsonConvert.SerializeObject(ackEnvelope)));
 
                 // Check if this is reply to pending awaiting commit envelope.
                 // If so, handle it
