@@ -6,9 +6,9 @@ namespace MahjongTaleLogic.Communication.Extensions
 {
     public static class CastleProgressExtensions
     {
-        public static RoomProgress GetRoomProgress(this CastleProgress castleProgress, int roomID)
+        public static RoomProgress GetRoomProgress(this CastleProgress castleProgress, int roomId)
         {
-            return castleProgress.Rooms[roomID];
+            return castleProgress.Rooms[roomId];
         }
 
         public static bool IsIntroLevelDone(this CastleProgress castleProgress)
@@ -41,11 +41,10 @@ namespace MahjongTaleLogic.Communication.Extensions
             var spot = castleProgress.GetCurrentSpotProgress(globalConfig);
 
             var currentRoomConfig = globalConfig.CastleConfiguration.Rooms[castleProgress.Rooms.IndexOf(room)];
-            var currentSpotConfig = currentRoomConfig.Spots[room.Spots.IndexOf(castleProgress.GetCurrentSpotProgress(globalConfig))];
+            var currentSpotConfig = currentRoomConfig.Spots[room.Spots.IndexOf(spot)];
 
             int missionIndex = System.Math.Min(spot.CompletedMissions, currentSpotConfig.Missions.Count - 1);
-            int missionId = currentSpotConfig.Missions[missionIndex].GlobalId;
-            return missionId;
+            return currentSpotConfig.Missions[missionIndex].GlobalId;
         }
     }
 }

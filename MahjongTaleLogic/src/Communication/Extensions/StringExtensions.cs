@@ -9,16 +9,14 @@ namespace MahjongTaleLogic.Communication.Extensions
         {
             var textBytes = Encoding.UTF8.GetBytes(text);
             var textBase64 = Convert.ToBase64String(textBytes);
-            var textBase64Safe = textBase64.Replace("=", "%3D");
-            return textBase64Safe;
+            return textBase64.Replace("=", "%3D");
         }
 
         public static string FromEscapedBase64(this string base64Text)
         {
             var base64TextSafe = base64Text.Replace("%3D", "=");
             var textBytes = Convert.FromBase64String(base64TextSafe);
-            var text = Encoding.UTF8.GetString(textBytes);
-            return text;
+            return Encoding.UTF8.GetString(textBytes);
         }
     }
 }

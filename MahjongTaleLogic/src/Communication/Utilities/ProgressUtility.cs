@@ -26,9 +26,9 @@ namespace MahjongTaleLogic.Communication.Utilities
         {
             return gamestate.Inventory.PlayersPowerUps.ContainsKey(type);
         }
-        public static int GetMissionGlobalId(MahjongTaleGlobalConfig globalConfig, int roomId, int spotId, int mission)
+        public static int GetMissionGlobalId(MahjongTaleGlobalConfig globalConfig, int roomId, int spotId, int missionIndex)
         {
-            return globalConfig.CastleConfiguration.Rooms[roomId].Spots[spotId].Missions[mission].GlobalId;
+            return globalConfig.CastleConfiguration.Rooms[roomId].Spots[spotId].Missions[missionIndex].GlobalId;
         }
         public static bool DidAlreadyUnlockAdRewards(MahjongTaleGlobalConfig globalConfig, CompleteMissionMessage message)
         {
