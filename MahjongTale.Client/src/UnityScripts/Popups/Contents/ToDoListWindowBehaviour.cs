@@ -1,11 +1,8 @@
 using System.Collections;
 using JetBrains.Annotations;
 using Entitas;
-using MahjongTaleClient.SharedScripts.Components.DataFramework.Persistent;
-using MahjongTaleClient.SharedScripts.Components.DataFramework.Scene;
 using MahjongTaleClient.SharedScripts.Systems.UserInterface;
 using MahjongTaleClient.UnityScripts.Extensions;
-using MahjongTaleClient.UnityScripts.HelperScripts;
 using MahjongTaleLogic.Communication;
 using MahjongTaleLogic.Communication.Enumerations;
 using MahjongTaleLogic.Communication.Models.Gamestate;

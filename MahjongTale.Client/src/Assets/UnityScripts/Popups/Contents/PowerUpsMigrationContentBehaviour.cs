@@ -2,7 +2,6 @@ using JetBrains.Annotations;
 using Mahjong.Client;
 using Mahjong.Shared;
 using MahjongTaleLogic.Communication.Enumerations;
-using SharedScripts.Systems.Chains;
 using SharedScripts.Utilities;
 using UnityEngine;
 using UnityScripts.Extensions;

@@ -1,5 +1,4 @@
 using Entitas;
-using MahjongTaleClient.SharedScripts.Services.Physics;
 using UnityEngine;
 
 namespace MahjongTaleClient.Components.Physics {

@@ -1,6 +1,5 @@
 using Entitas;
 using Entitas.CodeGenerator;
-using Freya;
 using UnityEngine;
 using Mahjong.Shared;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using Entitas;
 using Entitas.CodeGenerator;
 using Mahjong.Shared;
-using Pelsara.NetMessage;
 
 namespace MahjongTaleClient.SharedScripts.Components.Network {
     [Scene]

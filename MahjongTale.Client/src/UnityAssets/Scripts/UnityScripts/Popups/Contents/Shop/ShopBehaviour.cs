@@ -7,7 +7,6 @@ using MahjongTaleClient.SharedScripts.Components.Shop;
 using Mahjong.Client;
 using Mahjong.Shared;
 using System.Linq;
-using MahjongTaleClient.UnityScripts.Popups.Contents.StartedLevel;
 using UnityEngine;
 using UnityScripts.Extensions;
 

@@ -1,15 +1,10 @@
 using System;
 using JetBrains.Annotations;
-using MahjongTaleClient.SharedScripts.Components.DataFramework.Persistent;
-using MahjongTaleClient.SharedScripts.Components.DataFramework.Scene.Window;
 using MahjongTaleClient.UnityScripts.Extensions;
-using MahjongTaleClient.UnityScripts.Popups.Utilities;
 using Mahjong.Shared;
 using UnityEngine;
 using UnityEngine.UI;
 using Entitas;
-using MahjongTaleClient.SharedScripts.Components.DataFramework.Scene;
-using MahjongTaleClient.SharedScripts.Enums.Connectivity;
 
 namespace Mahjong.Client
 {

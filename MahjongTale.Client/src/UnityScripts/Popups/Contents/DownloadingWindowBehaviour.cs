@@ -1,9 +1,6 @@
 using Entitas;
-using MahjongTaleClient.SharedScripts.Components.DataFramework.Scene.Window;
 using MahjongTaleClient.UnityScripts.Extensions;
-using MahjongTaleClient.UnityScripts.Popups.Utilities;
 using Mahjong.Shared;
-using MahjongTaleClient.SharedScripts.Enums.Connectivity;
 using UnityEngine;
 
 namespace Mahjong.Client
