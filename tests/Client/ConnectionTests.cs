@@ -221,7 +221,7 @@ namespace MahjongTale.Tests.Client
                     Assert.Equal(new[] { 100, 7 }, new[] { resources[ResourceType.SoftCurrency], resources[ResourceType.HardCurrency] });
 
                     var entities = Pools.persistent.count;
-                    typeof(ClientNetworkManager).GetMethod("HandleOnLogicMessageRecived", BindingFlags.NonPublic | BindingFlags.Instance)
+                    typeof(ClientNetworkManager).GetMethod("HandleOnLogicMessageReceived", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(rig.NetworkManager, new object[] { null, new LogicMessageReceivedEventArgs("unknown/message/1", "{}") });
                     rig.Frame();
                     Assert.Equal(entities, Pools.persistent.count);

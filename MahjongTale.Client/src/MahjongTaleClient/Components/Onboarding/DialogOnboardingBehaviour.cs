@@ -56,7 +56,7 @@ namespace MahjongTaleClient.Onboarding
 				SendAnalyticsEvent(currentPartKey);
 
 				var text = translations[currentPartKey];
-				var avatar = DialogAvatar.fox_0;
+				var avatar = DEFAULT_AVATAR;
 				var characterKey = currentPartKey + "_CHARACTER";
 				if (translations.ContainsKey(characterKey))
 				{

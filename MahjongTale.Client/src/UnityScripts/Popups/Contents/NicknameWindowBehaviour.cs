@@ -49,8 +49,7 @@ namespace Mahjong.Client
     {
       var nicknameEntity = Pools.persistent.GetGroup(Matcher.AllOf(PersistentMatcher.CurrentPlayer, PersistentMatcher.Nickname))
                                  .GetSingleEntity();
-      string nickname = nicknameEntity.nickname.value;
-      input.text = nickname;
+      input.text = nicknameEntity.nickname.value;
     }
 
     public void Submit()

@@ -24,8 +24,7 @@ namespace Mahjong.Client
 
     private void SetTextFieldByIds(Text title, string key)
     {
-      var gc = Pools.persistent;
-      var texts = gc.translatedTexts.texts;
+      var texts = Pools.persistent.translatedTexts.texts;
       title.text = texts[key];
     }
   }

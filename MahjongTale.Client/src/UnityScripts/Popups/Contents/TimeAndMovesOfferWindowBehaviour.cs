@@ -106,9 +106,7 @@ namespace UnityScripts.Popups.Contents
 
       description.text = translations[GetPurchaseDescriptionKey(_isLimitedTime, _isLimitedMoves)];
 
-      string title = GetTitleKey(_isLimitedTime, _isLimitedMoves);
-
-      SetTitle(title);
+      SetTitle(GetTitleKey(_isLimitedTime, _isLimitedMoves));
     }
 
     private string GetTitleKey(bool isLimitedTime, bool isLimitedMoves)
@@ -139,8 +137,8 @@ namespace UnityScripts.Popups.Contents
 
     private string GetPurchasedItemName(bool isLimitedTime, bool isLimitedMoves)
     {
-      string analyticsField = GetPurchaseDescriptionKey(isLimitedTime, isLimitedMoves);
-      return analyticsField.Replace("IDS_NO_MORE_", string.Empty)
+      string descriptionKey = GetPurchaseDescriptionKey(isLimitedTime, isLimitedMoves);
+      return descriptionKey.Replace("IDS_NO_MORE_", string.Empty)
                            .Replace("_DESCRIPTION", string.Empty);
     }
 

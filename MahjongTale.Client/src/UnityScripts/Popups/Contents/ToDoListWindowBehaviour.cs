@@ -83,9 +83,9 @@ namespace Mahjong.Client
     private GameObject CreateMissionButton(GameObject buttonPrefab, int roomId, int spotId)
     {
       var spot = Instantiate(buttonPrefab, buttonsContainer);
-      var transform = spot.transform;
-      transform.localPosition = Vector3.zero;
-      transform.localScale = Vector3.one;
+      var spotTransform = spot.transform;
+      spotTransform.localPosition = Vector3.zero;
+      spotTransform.localScale = Vector3.one;
       var behaviour = spot.GetComponent<ToDoListElementBehaviour>();
       behaviour.Prepare(roomId, spotId);
       return spot;

@@ -162,9 +162,8 @@ namespace MahjongTaleClient.Network {
                 var parameterInfos = method.GetParameters();
                 if (parameterInfos.Length != 1 ||
                     !typeof(IPelsaraMessage).IsAssignableFrom(parameterInfos[0].ParameterType)) continue;
-                var tmpMethod = method;
                 _messageHandlers[parameterInfos[0].ParameterType] = message => {
-                    tmpMethod.Invoke(this, new[] { message });
+                    method.Invoke(this, new[] { message });
                 };
             }
         }
@@ -192,7 +191,7 @@ namespace MahjongTaleClient.Network {
                 BreakConnectionOnPingTimeout = BreakConnectionOnPingTimeout
             };
 
-            _pelsaraConnector.LogicMessageReceived += HandleOnLogicMessageRecived;
+            _pelsaraConnector.LogicMessageReceived += HandleOnLogicMessageReceived;
             _pelsaraConnector.Connected += (sender, args) => { HandleOnConnect(_tryingToReconnect); };
             _pelsaraConnector.Reconnected += (sender, args) => {
                 LogPelsaraConnectorMessage("Successfully reconnected!");
@@ -249,7 +248,7 @@ namespace MahjongTaleClient.Network {
             _pelsaraConnector.SendMessage(messageId, json, requireConfirmation, responseCallback);
         }
 
-        private void HandleOnLogicMessageRecived(object sender, LogicMessageReceivedEventArgs e) {
+        private void HandleOnLogicMessageReceived(object sender, LogicMessageReceivedEventArgs e) {
             LogPelsaraLogicMessage("<=== Logic message: " + e.MessageId + " ||| " + e.Payload);
             var type = _messageCatalog[e.MessageId];
 
@@ -337,7 +336,7 @@ namespace MahjongTaleClient.Network {
 
         private static byte[] ConvertObjectToJsonPayloadBytes(object instance) {
             var jsonString = JsonConvert.SerializeObject(instance, Json.Settings);
-            return Encoding.UTF8.GetBytes(jsonString.ToCharArray());
+            return Encoding.UTF8.GetBytes(jsonString);
         }
 
         private IEnumerator ConnectCoroutine() {
@@ -391,7 +390,7 @@ namespace MahjongTaleClient.Network {
             Debug.LogError("pelsara-user-auth error: " + errorResponseText);
 
             var additionalComponents = new List<Eppy.Tuple<int, IComponent>> {
-                new Eppy.Tuple<int, IComponent>(32, new NetworkErrorComponent())
+                new Eppy.Tuple<int, IComponent>(SceneComponentIds.NetworkError, new NetworkErrorComponent())
             };
 
             var isAffiliateBanned = Regex.IsMatch(errorResponseText, @"^5\d{2} ");
@@ -590,11 +589,11 @@ namespace MahjongTaleClient.Network {
             var globalConfig = new GlobalConfigComponent {
                 SecondsToRefillEnergyPoint = default(int),
                 castleConfig = new MahjongTaleLogic.Communication.Models.GlobalConfig.CastleConfiguration(),
-                InGamePowerUpsPrices = new Dictionary<MahjongTaleLogic.Communication.Enumerations.PowerUpType, int>()
+                InGamePowerUpsPrices = new Dictionary<PowerUpType, int>()
             };
 
             Pools.persistent.CreateEntity()
-                .AddComponent(154, globalConfig);
+                .AddComponent(PersistentComponentIds.GlobalConfig, globalConfig);
 
             return globalConfig;
         }
@@ -603,11 +602,11 @@ namespace MahjongTaleClient.Network {
             var entity = Pools.persistent.globalConfigEntity;
 
             if (entity != null) {
-                entity.ReplaceComponent(154, globalConfig);
+                entity.ReplaceComponent(PersistentComponentIds.GlobalConfig, globalConfig);
             }
             else {
                 Pools.persistent.CreateEntity()
-                    .AddComponent(154, globalConfig);
+                    .AddComponent(PersistentComponentIds.GlobalConfig, globalConfig);
             }
         }
 

@@ -57,7 +57,7 @@ namespace UnityScripts.Logic.Network {
         }
 
         private static bool HoldsNetworkError(Entity entity) {
-            var additionalComponents = (AdditionalComponentsComponent)entity.GetComponent(SceneComponentIds.AdditionalComponents);
+            var additionalComponents = entity.additionalComponents;
             return additionalComponents.components.Any(c => c.Item1 == SceneComponentIds.NetworkError);
         }
 

@@ -91,7 +91,7 @@ namespace Mahjong.Client
 		private static ClientNetworkManager GetClientNetworkManager()
 		{
 			var entity = Pools.persistent.GetGroup(PersistentMatcher.ClientNetworkManager).GetSingleEntity();
-			return ((ClientNetworkManagerComponent)entity.GetComponent(PersistentComponentIds.ClientNetworkManager)).manager;
+			return entity.clientNetworkManager.manager;
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using MahjongTaleClient.Network;
 using UnityEngine;
 using Random = System.Random;
 
@@ -9,9 +10,9 @@ namespace Mahjong.Client
 	{
 		public void OnClick()
 		{
-			PlayerPrefs.SetString("MahjongPELSARA_ServerHost", "gameserver.example");
-			PlayerPrefs.SetString("MahjongPELSARA_ServerPorts", "17000");
-			PlayerPrefs.SetInt("MahjongPELSARA_PlayerId", 1);
+			PlayerPrefs.SetString(ClientNetworkManager.SERVER_HOST, "gameserver.example");
+			PlayerPrefs.SetString(ClientNetworkManager.SERVER_PORTS, ClientNetworkManager.SOLID_DEFAULT_PORTS);
+			PlayerPrefs.SetInt(ClientNetworkManager.PLAYER_ID, 1);
 			var refreshables = Pools.scene.GetGroup(SceneMatcher.DeveloperRefreshable).GetEntities();
 
 			// NOTE Toggle component to make Unity update its value

@@ -1,3 +1,4 @@
+using MahjongTaleClient.Network;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -16,13 +17,13 @@ namespace Mahjong.Client
 		public void Refresh()
 		{
 			GetComponent<InputField>().text = PlayerPrefs.GetString(
-				"MahjongPELSARA_ServerHost", "gameserver.example");
+				ClientNetworkManager.SERVER_HOST, "gameserver.example");
 		}
 
 		public void OnValueChange()
 		{
 			var newHostValue = GetComponent<InputField>().text;
-			PlayerPrefs.SetString("MahjongPELSARA_ServerHost", newHostValue);
+			PlayerPrefs.SetString(ClientNetworkManager.SERVER_HOST, newHostValue);
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using MahjongTaleClient.Network;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -16,7 +17,7 @@ namespace Mahjong.Client
 		public void Refresh()
 		{
 			GetComponent<InputField>().text = PlayerPrefs.GetInt(
-				"MahjongPELSARA_PlayerId", 1).ToString("0");
+				ClientNetworkManager.PLAYER_ID, 1).ToString("0");
 		}
 
 		public void OnValueChange()
@@ -28,12 +29,12 @@ namespace Mahjong.Client
 				return;
 			}
 
-			if (parsedPlayerId < 1)
+			if (parsedPlayerId < ClientNetworkManager.MIN_PLAYER_ID)
 			{
-				parsedPlayerId = 1;
+				parsedPlayerId = ClientNetworkManager.MIN_PLAYER_ID;
 			}
 
-			PlayerPrefs.SetInt("MahjongPELSARA_PlayerId", parsedPlayerId);
+			PlayerPrefs.SetInt(ClientNetworkManager.PLAYER_ID, parsedPlayerId);
 		}
 	}
 }

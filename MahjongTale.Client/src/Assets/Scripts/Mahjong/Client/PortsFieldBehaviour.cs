@@ -1,3 +1,4 @@
+using MahjongTaleClient.Network;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -16,13 +17,13 @@ namespace Mahjong.Client
 		public void Refresh()
 		{
 			GetComponent<InputField>().text = PlayerPrefs.GetString(
-				"MahjongPELSARA_ServerPorts", "17000");
+				ClientNetworkManager.SERVER_PORTS, ClientNetworkManager.SOLID_DEFAULT_PORTS);
 		}
 
 		public void OnValueChange()
 		{
 			var newPortsValue = GetComponent<InputField>().text;
-			PlayerPrefs.SetString("MahjongPELSARA_ServerPorts", newPortsValue);
+			PlayerPrefs.SetString(ClientNetworkManager.SERVER_PORTS, newPortsValue);
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using MahjongTaleClient.Network;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -67,9 +68,9 @@ namespace Mahjong.Client
 				return;
 			}
 
-			PlayerPrefs.SetString("MahjongPELSARA_ServerPorts", "17000");
-			PlayerPrefs.SetString("MahjongPELSARA_ServerHost", HOSTS[usedServer]);
-			PlayerPrefs.SetInt("MahjongPELSARA_PlayerId", PLAYERS_IDS[usedServer]);
+			PlayerPrefs.SetString(ClientNetworkManager.SERVER_PORTS, ClientNetworkManager.SOLID_DEFAULT_PORTS);
+			PlayerPrefs.SetString(ClientNetworkManager.SERVER_HOST, HOSTS[usedServer]);
+			PlayerPrefs.SetInt(ClientNetworkManager.PLAYER_ID, PLAYERS_IDS[usedServer]);
 
 			var refreshables = Pools.scene.GetGroup(SceneMatcher.DeveloperRefreshable).GetEntities();
 			// NOTE Toggle component to make Unity update its value

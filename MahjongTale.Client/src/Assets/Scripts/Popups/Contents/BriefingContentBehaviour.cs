@@ -44,7 +44,6 @@ namespace Mahjong.Client
 
         private void PrepareStrategiesViews(MahjongTaleLogic.Communication.Models.GlobalConfig.MissionConfiguration missionConfiguration)
         {
-            var count = 0;
             foreach (var strategy in missionConfiguration.Strategies)
                 if (strategy.Type == MahjongTaleLogic.Communication.Enumerations.GameModeStrategyType.CollectTilesWithSymbol
                 ||  strategy.Type == MahjongTaleLogic.Communication.Enumerations.GameModeStrategyType.CollectAllTiles)
@@ -52,7 +51,6 @@ namespace Mahjong.Client
                     var strategyView = Instantiate(PrefabsUtility.GetPrefabs().CollectStrategyView, missionIconsParent)
                         .GetComponent<CollectStrategyView>();
                     strategyView.Initialize(strategy);
-                    count++;
                 }
             
             var collectAll = missionConfiguration.Strategies.Any(s => s.Type == MahjongTaleLogic.Communication.Enumerations.GameModeStrategyType.CollectAllTiles);

@@ -33,7 +33,7 @@ namespace UnityScripts.Popups.Contents
 
 		public void EnableReconnectButton()
 		{
-			_reconnectButton.gameObject.SetActive(true);
+			_reconnectButton.SetActive(true);
 		}
 
 		[UsedImplicitly]

@@ -44,9 +44,9 @@ namespace MahjongTaleClient.UnityScripts.Popups.Contents
             {
                 url = appDetails.CurrentStoreLink
             };
-            var scenesComponentInfo = new ComponentInfo(websiteOpening, 271, Pools.persistent);
+            var componentInfo = new ComponentInfo(websiteOpening, PersistentComponentIds.WebsiteOpening, Pools.persistent);
 
-            Pools.persistent.CreateEntity().AddComponent(scenesComponentInfo.index, scenesComponentInfo.component);
+            Pools.persistent.CreateEntity().AddComponent(componentInfo.index, componentInfo.component);
             CloseBaseWindow(_windowBuilder);
         }
         

@@ -47,13 +47,12 @@ namespace UnityScripts.Popups.Contents
             _price = prices[_type];
             _costField.text = _price.ToString();
             
-            Sprite powerUpButtonSprite = Pools.persistent.prefabs.PowerUpButtons[_type].PowerUpButton;
-            _powerUpIcon.sprite = powerUpButtonSprite;
+            _powerUpIcon.sprite = Pools.persistent.prefabs.PowerUpButtons[_type].PowerUpButton;
 
-            var name = _type.ToString().ToUpper();
+            var powerUpName = _type.ToString().ToUpper();
 
-            _nameField.text = IdsUtility.GetTextFromIds(string.Format("IDS_{0}", name));
-            _descriptionField.text = IdsUtility.GetTextFromIds(string.Format("IDS_{0}_DESCRIPTION", name));
+            _nameField.text = IdsUtility.GetTextFromIds(string.Format("IDS_{0}", powerUpName));
+            _descriptionField.text = IdsUtility.GetTextFromIds(string.Format("IDS_{0}_DESCRIPTION", powerUpName));
         }
 
         public void OnClick()
@@ -73,9 +72,7 @@ namespace UnityScripts.Popups.Contents
 
             ReceivedServerResponse = false;
             _isWaitingForServerResponse = true;
-            IPelsaraMessage msg = new BuyInGamePowerUpMessage {Type = _type};
-    
-            ClientConnectionUtility.SendMessageToServer(msg);
+            ClientConnectionUtility.SendMessageToServer(new BuyInGamePowerUpMessage {Type = _type});
 
             DOVirtual.DelayedCall(MAX_SERVER_RESPONSE_TIME_SECONDS,
                 () =>

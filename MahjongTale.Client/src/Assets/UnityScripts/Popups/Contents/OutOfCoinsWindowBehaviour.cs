@@ -89,12 +89,12 @@ namespace MahjongTaleClient.UnityScripts.Popups.Contents
                 return;
             }
 
-            var cashPackUnderTargetValue = (from cashPack in cashPacks
+            var hardCurrencyPacksByPrice = (from cashPack in cashPacks
                 let c = cashPack.Value
                 where c.ItemInGame == ResourceType.HardCurrency
                 orderby c.Value
                 select c).ToList();
-            _suggestedCashPack = cashPackUnderTargetValue.FirstOrDefault(c => c.Quantity + c.BonusQuantity >= requiredAmount) ?? cashPackUnderTargetValue.Last();
+            _suggestedCashPack = hardCurrencyPacksByPrice.FirstOrDefault(c => c.Quantity + c.BonusQuantity >= requiredAmount) ?? hardCurrencyPacksByPrice.Last();
             CoinsAmountField.text = (_suggestedCashPack.Quantity + _suggestedCashPack.BonusQuantity).ToString();
             BestFitPriceField.text = _suggestedCashPack.Value.ToString("0.00") + _suggestedCashPack.CurrencyCode;
         }

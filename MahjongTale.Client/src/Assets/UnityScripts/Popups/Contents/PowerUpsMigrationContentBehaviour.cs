@@ -24,15 +24,15 @@ namespace MahjongTaleClient.UnityScripts.Popups.Contents
             var powerUpsAwarded = powerUpsMigrationMessage.message.PowerUpsAwarded;
             if (!powerUpsAwarded.Contains(PowerUpType.Reshuffle))
             {
-                _reshufflePowerUp.gameObject.SetActive(false);
+                _reshufflePowerUp.SetActive(false);
             }
             if (!powerUpsAwarded.Contains(PowerUpType.Hint))
             {
-                _hintPowerUp.gameObject.SetActive(false);
+                _hintPowerUp.SetActive(false);
             }
             if (!powerUpsAwarded.Contains(PowerUpType.Bomb))
             {
-                _bombPowerUp.gameObject.SetActive(false);
+                _bombPowerUp.SetActive(false);
             }
 
             Pools.persistent.SafeDestroyEntity(powerUpsMigrationMessageEntity);

@@ -43,12 +43,12 @@ namespace MahjongTaleClient.UnityScripts.Tools.Sequences
       var dialogIdsPattern = OnboardingTriggerNames.patterns[trigger];
       var translations = Pools.persistent.translatedTexts.texts;
       var currentPartId = 0;
-      var currentPartKey = string.Format(dialogIdsPattern, new object[] { currentPartId, roomId, spotId, missionId });
+      var currentPartKey = string.Format(dialogIdsPattern, currentPartId, roomId, spotId, missionId);
       while (translations.ContainsKey(currentPartKey))
       {
         yield return currentPartKey;
         ++currentPartId;
-        currentPartKey = string.Format(dialogIdsPattern, new object[] { currentPartId, roomId, spotId, missionId });
+        currentPartKey = string.Format(dialogIdsPattern, currentPartId, roomId, spotId, missionId);
       }
     }
   }

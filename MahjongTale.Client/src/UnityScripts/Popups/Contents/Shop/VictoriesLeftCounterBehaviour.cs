@@ -35,9 +35,8 @@ namespace UnityScripts.Popups.Contents.Shop
       }
       else
       {
-        var translation = Pools.persistent.translatedTexts;
         victoriesLeftCounter.text = string.Empty;
-        victoriesToUnlockLabel.text = translation.texts[NEW_LEVELS_COMING_SOON];
+        victoriesToUnlockLabel.text = Pools.persistent.translatedTexts.texts[NEW_LEVELS_COMING_SOON];
       }
     }
   }

@@ -38,9 +38,7 @@ namespace MahjongTaleClient.UnityScripts.Popups.Contents.Buttons
 
             ReceivedServerResponse = false;
             _isWaitingForServerResponse = true;
-            IPelsaraMessage msg = new BuyInGamePowerUpMessage {Type = _type};
-    
-            ClientConnectionUtility.SendMessageToServer(msg);
+            ClientConnectionUtility.SendMessageToServer(new BuyInGamePowerUpMessage {Type = _type});
 
             DOVirtual.DelayedCall(MAX_SERVER_RESPONSE_TIME_SECONDS,
                 () =>

@@ -220,7 +220,7 @@ namespace UnityScripts.Popups.Contents.Shop
             }
             
             var unlockedSlots = ClientInventoryUtility.GetSingleInventoryEntity().powerUpsInventory.PowerUps.Keys.ToList();            
-            var hasUnlockedAnySlot = unlockedSlots.ToList().Any();
+            var hasUnlockedAnySlot = unlockedSlots.Any();
 
             if (_buyButton != null && _lockedText != null)
             {

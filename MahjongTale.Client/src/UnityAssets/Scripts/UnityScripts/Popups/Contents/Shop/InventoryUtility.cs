@@ -27,7 +27,7 @@ namespace Mahjong.Shared
         {
             var limits = Pools.persistent.GetEntities(Matcher.AllOf(PersistentComponentIds.InventoryUpdateMessage))
                 .OrderByDescending(e => e.creationIndex)
-                .Select(e => GetLimit(((InventoryUpdateMessageComponent)e.GetComponent(PersistentComponentIds.InventoryUpdateMessage)).message, type))
+                .Select(e => GetLimit(e.inventoryUpdateMessage.message, type))
                 .Where(limit => limit.HasValue);
             return limits.FirstOrDefault() ?? int.MaxValue;
         }

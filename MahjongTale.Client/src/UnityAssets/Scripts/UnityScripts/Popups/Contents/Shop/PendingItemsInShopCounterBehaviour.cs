@@ -24,15 +24,14 @@ namespace UnityScripts.Popups.Contents.Shop
             else
             {
                 gameObject.SetActive(true);
-                gameObject.GetComponentInChildren<Text>().text = numberOfPendingItemsInShop.ToString(); ;
+                gameObject.GetComponentInChildren<Text>().text = numberOfPendingItemsInShop.ToString();
             }
         }
 
         public static int CountPendingItemsInShop()
         {
             var gachasToClaim = Pools.persistent.GetGroup(PersistentMatcher.GachasToClaim).GetSingleEntity();
-            var value = gachasToClaim.gachasToClaim.gachasToClaimCounts.Sum(e => e.Value);
-            return value;
+            return gachasToClaim.gachasToClaim.gachasToClaimCounts.Sum(e => e.Value);
         }
 
         private void OnGachasToClaimChanged(Entitas.Group group, Entitas.Entity entity, int index, Entitas.IComponent component)

@@ -32,7 +32,7 @@ namespace UnityScripts.Popups.Contents.Shop
         public void Start()
         {
             var prefabs = PrefabsUtility.GetPrefabs();
-            GameObject instaniatedContent = null;
+            GameObject instantiatedContent = null;
 
 
             _priceLabel.text = _packConfig.PackPrice.ToString();
@@ -41,31 +41,31 @@ namespace UnityScripts.Popups.Contents.Shop
 
             if (prefabs.PowerUpsPacksLayouts.ContainsKey(_packToDisplay))
             {
-                instaniatedContent = Instantiate(prefabs.PowerUpsPacksLayouts[_packToDisplay], transform);
+                instantiatedContent = Instantiate(prefabs.PowerUpsPacksLayouts[_packToDisplay], transform);
             }
             else
             {
                 switch (_packConfig.PackContent.Count)
                 {
                     case 3:
-                        instaniatedContent = Instantiate(prefabs.ThreeElementsPowerUpPack, transform);
+                        instantiatedContent = Instantiate(prefabs.ThreeElementsPowerUpPack, transform);
                         break;
                     case 2:
-                        instaniatedContent = Instantiate(prefabs.TwoElementsPowerUpPack, transform);
+                        instantiatedContent = Instantiate(prefabs.TwoElementsPowerUpPack, transform);
                         break;
                     case 1:
-                        instaniatedContent = Instantiate(prefabs.PowerUpsPacksLayouts[PowerUpsPackType.Extra], transform);
+                        instantiatedContent = Instantiate(prefabs.PowerUpsPacksLayouts[PowerUpsPackType.Extra], transform);
                         break;
                 }
             }
 
-            if (instaniatedContent == null)
+            if (instantiatedContent == null)
             {
                 Debug.LogError("Couldn't find appropriate layout for pack config");
                 return;
             }
 
-            var layout = instaniatedContent.GetComponent<PowerUpPackShopItemLayout>();
+            var layout = instantiatedContent.GetComponent<PowerUpPackShopItemLayout>();
             var packContentElements = _packConfig.PackContent.ToList();
             for (int i = 0; i < packContentElements.Count; i++)
             {
