@@ -40,7 +40,7 @@ namespace MahjongTale.Tests.Client
         };
 
         [Fact]
-        public void Job9_DeveloperServerSettingsShowSaveAndChoose()
+        public void DeveloperServerSettingsShowSaveAndChoose()
         {
             using (var rig = new ClientRig(false).Boot())
             {
@@ -77,7 +77,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job10_ConnectsAsDevelopmentBuild()
+        public void ConnectsAsDevelopmentBuild()
         {
             using (var rig = new ClientRig().Boot())
             {
@@ -89,7 +89,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job11_SignsInWithTheAutoLoginButtonAndAsAReleaseBuild()
+        public void SignsInWithTheAutoLoginButtonAndAsAReleaseBuild()
         {
             using (var rig = new ClientRig().Boot())
             {
@@ -109,7 +109,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job11_A5xxOpensTheAuthFailedWindowAnyOtherFailureRetriesAfter5Seconds()
+        public void A5xxOpensTheAuthFailedWindowAnyOtherFailureRetriesAfter5Seconds()
         {
             using (var rig = Booted())
             {
@@ -138,7 +138,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job12_ServerMessagesLandWhereTheClientReadsThem()
+        public void ServerMessagesLandWhereTheClientReadsThem()
         {
             using (var rig = new ClientRig().Boot())
             {
@@ -182,7 +182,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job12_EveryHandledMessageIsHeld_ARepeatedPayoutIgnored_UnknownAndUnhandledOnesLoggedAndDropped()
+        public void EveryHandledMessageIsHeld_ARepeatedPayoutIgnored_UnknownAndUnhandledOnesLoggedAndDropped()
         {
             var console = Console.Out;
             var text = new StringWriter();
@@ -239,7 +239,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job13_SendsQueuedMessagesAndAfterAReconnectTheReconnectMessageThenThePendingOnes()
+        public void SendsQueuedMessagesAndAfterAReconnectTheReconnectMessageThenThePendingOnes()
         {
             using (var rig = Booted())
             {
@@ -262,7 +262,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job13_WhenTheConnectionCannotComeBackTheDisconnectedWindowOpens()
+        public void WhenTheConnectionCannotComeBackTheDisconnectedWindowOpens()
         {
             using (var rig = Booted())
             {

@@ -16,7 +16,7 @@ namespace MahjongTale.Tests.Client
     public class OnboardingTests
     {
         [Fact]
-        public void Job35_SceneSequencePlaysElementsOneAfterAnother()
+        public void SceneSequencePlaysElementsOneAfterAnother()
         {
             using (OnboardingRig.Boot())
             {
@@ -36,7 +36,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job36_DialogOnboardingShowsItsPartsOnTapsThenTheCustomDialog()
+        public void DialogOnboardingShowsItsPartsOnTapsThenTheCustomDialog()
         {
             using (var rig = OnboardingRig.Boot())
             {
@@ -81,7 +81,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job37_CollectingTilesOnboardingHighlightsAPairUntilItIsCollected()
+        public void CollectingTilesOnboardingHighlightsAPairUntilItIsCollected()
         {
             using (var rig = OnboardingRig.Boot())
             {
@@ -104,7 +104,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job37_BlockedTilesOnboardingHintsTheBlockingPairThenTheBlockedOne()
+        public void BlockedTilesOnboardingHintsTheBlockingPairThenTheBlockedOne()
         {
             using (var rig = OnboardingRig.Boot())
             {
@@ -125,7 +125,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job37_DifferentSizedTilesOnboardingHighlightsABigTileAndItsTwin()
+        public void DifferentSizedTilesOnboardingHighlightsABigTileAndItsTwin()
         {
             using (var rig = OnboardingRig.Boot())
             {
@@ -157,7 +157,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job38_LimitedMovesOnboardingLiftsThePulsingCounterUntilTheDimIsTapped()
+        public void LimitedMovesOnboardingLiftsThePulsingCounterUntilTheDimIsTapped()
         {
             using (var rig = OnboardingRig.Boot())
             {
@@ -182,7 +182,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job39_PowerUpButtonOnboardingOnStartMovesTheButtonIntoTheOverlayUntilClicked()
+        public void PowerUpButtonOnboardingOnStartMovesTheButtonIntoTheOverlayUntilClicked()
         {
             using (var rig = OnboardingRig.Boot())
             {
@@ -213,7 +213,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job39_PowerUpButtonOnboardingWhenStuckClearsTheFailingStrategy()
+        public void PowerUpButtonOnboardingWhenStuckClearsTheFailingStrategy()
         {
             using (var rig = OnboardingRig.Boot())
             {
@@ -231,7 +231,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job39_PowerUpButtonOnboardingOnTheLastMoveShowsTheHiddenButton()
+        public void PowerUpButtonOnboardingOnTheLastMoveShowsTheHiddenButton()
         {
             using (var rig = OnboardingRig.Boot())
             {

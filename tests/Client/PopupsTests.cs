@@ -28,7 +28,7 @@ using S = SceneComponentIds;
 
 namespace MahjongTale.Tests.Client
 {
-    // Issue 7's jobs: each window opened as the game opens it.
+    // Each window opened as the game opens it.
     public class PopupsTests : IDisposable
     {
         private const string BuyPowerUp = "powerups/buy_in_game_power_up/1", BuyRecovery = "powerups/buy_in_game_recovery/1";
@@ -66,7 +66,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job14_ConnectingWindow()
+        public void ConnectingWindow()
         {
             rig.Prefabs.ConnectingWindow = Prefab<ConnectingWindowBehaviour>((b, root) => Get<GameObject>(b, "_reconnectButton").SetActive(false)).gameObject;
             Connect(rig);
@@ -93,7 +93,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job15_Briefing()
+        public void Briefing()
         {
             var mission = Castle(GameModeStrategyType.LimitedMoves, GameModeStrategyType.CollectTilesWithSymbol, GameModeStrategyType.CollectTilesWithSymbol);
             rig.Prefabs.CollectStrategyView = ClientRig.Prefab<CollectStrategyView>().gameObject;
@@ -130,7 +130,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job16_FailWindow()
+        public void FailWindow()
         {
             foreach (var failing in new Dictionary<IGameModeStrategy, string> { { new LimitedTimeSingleplayerGameModeStrategy(), "time!" }, { new LimitedMovesGameModeStrategy(), "moves!" } })
             {
@@ -157,7 +157,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job17_ForceUpdate()
+        public void ForceUpdate()
         {
             var content = Pushed<ForceUpdateContentBehaviour>(WindowContentType.ForceUpdate, "connection/client_upgrade_required/1 {}");
             Assert.Equal("A new version is out", Object.FindObjectOfType<WindowBuilderBehaviour>().TitleField.text);
@@ -184,7 +184,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job18_InGamePowerUpPurchase()
+        public void InGamePowerUpPurchase()
         {
             Castle();
             Shop(rig);
@@ -274,7 +274,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job19_OutOfCoins()
+        public void OutOfCoinsWindow()
         {
             Castle();
             Shop(rig);
@@ -321,7 +321,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job20_PowerUpOnBlockOffer()
+        public void PowerUpOnBlockOffer()
         {
             Castle();
             Shop(rig);
@@ -359,7 +359,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job21_PowerUpsMigration()
+        public void PowerUpsMigration()
         {
             var content = Pushed<PowerUpsMigrationContentBehaviour>(WindowContentType.PowerUpsMigration,
                 "content/power_ups_migration/1 {\"PowerUpsAwarded\":[\"Hint\",\"Bomb\"]}");
@@ -372,7 +372,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job22_Collections()
+        public void Collections()
         {
             var prefab = ClientRig.Prefab<CollectionsContentBehaviour>();
             var first = Build(rig, WindowContentType.Collections, prefab);
@@ -390,7 +390,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job23_TimeAndMovesOffer()
+        public void TimeAndMovesOffer()
         {
             Castle();
             Shop(rig);
@@ -430,7 +430,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job24_ToDoList()
+        public void ToDoList()
         {
             Castle();
             rig.Prefabs.spotButton = ClientRig.Prefab<ToDoListElementBehaviour>((b, root) => ClientRig.Child(root, "Title").AddComponent<Text>()).gameObject;
@@ -458,7 +458,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job25_Nickname()
+        public void NicknameWindow()
         {
             Pools.persistent.CreateEntity().AddProfileUpdateMessage(new ProfileUpdateMessage { Nickname = "FOX" });
             rig.Frame();
@@ -493,7 +493,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job26_DownloadingWindow()
+        public void DownloadingWindow()
         {
             var prefab = Prefab<DownloadingWindowBehaviour>();
             var window = Object.Instantiate(prefab);
@@ -513,7 +513,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job27_ScrollTitles()
+        public void ScrollTitles()
         {
             var scroll = Object.Instantiate(Prefab<ScrollBaseBehaviour>());
             scroll.SetUpperTitle("IDS_NO_MORE_TIME_DESCRIPTION");

@@ -20,7 +20,7 @@ namespace MahjongTale.Tests.Client
     public class ShopTests
     {
         [Fact]
-        public void Job28_ShopWindowOpensOnTheEntitysTabAndHidesTheLobby()
+        public void ShopWindowOpensOnTheEntitysTabAndHidesTheLobby()
         {
             using (var rig = Connected())
             {
@@ -54,7 +54,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job29_SelectingATabSlidesItsContentInAndTheOldOneOut()
+        public void SelectingATabSlidesItsContentInAndTheOldOneOut()
         {
             using (var rig = Connected())
             {
@@ -86,7 +86,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job30_CashPacksFillTheListsRefreshFlipAndBuy()
+        public void CashPacksFillTheListsRefreshFlipAndBuy()
         {
             using (var rig = Connected())
             {
@@ -133,7 +133,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job31_ChestsShowTheirContentCountersAndPurchases()
+        public void ChestsShowTheirContentCountersAndPurchases()
         {
             using (var rig = Connected())
             {
@@ -187,7 +187,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job32_PowerUpPacksShowTheirLayoutAndAreClaimedOrBought()
+        public void PowerUpPacksShowTheirLayoutAndAreClaimedOrBought()
         {
             using (var rig = Connected())
             {
@@ -225,7 +225,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job33_AdChestPanelIsUnavailableActiveOrWaitingWithItsCountdown()
+        public void AdChestPanelIsUnavailableActiveOrWaitingWithItsCountdown()
         {
             using (var rig = Connected())
             {
@@ -259,7 +259,7 @@ namespace MahjongTale.Tests.Client
         }
 
         [Fact]
-        public void Job34_VictoriesLeftCountTheRoomsMissionsFromTheLastIncompleteSpot()
+        public void VictoriesLeftCountTheRoomsMissionsFromTheLastIncompleteSpot()
         {
             using (var rig = Connected(withShopData: false))
             {

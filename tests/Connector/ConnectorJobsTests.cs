@@ -11,14 +11,14 @@ using Xunit;
 
 namespace MahjongTale.Tests.Connector
 {
-    // Jobs 6-8: PelsaraConnector with StandardThreadedIntegration against the stand-in game server on loopback.
+    // PelsaraConnector with StandardThreadedIntegration against the stand-in game server on loopback.
     public class ConnectorJobsTests
     {
         private const string Nickname = "player/set_nickname/1";
         private const string ServerTime = "connection/synchronize_time/1";
 
         [Fact]
-        public void Job6_ConnectsAndShakesHands()
+        public void ConnectsAndShakesHands()
         {
             using (var rig = new Rig())
             {
@@ -32,7 +32,7 @@ namespace MahjongTale.Tests.Connector
         }
 
         [Fact]
-        public void Job7_CarriesLogicMessagesBothWays()
+        public void CarriesLogicMessagesBothWays()
         {
             using (var rig = new Rig())
             {
@@ -86,7 +86,7 @@ namespace MahjongTale.Tests.Connector
         }
 
         [Fact]
-        public void Job8_EndsWhereTheServerSaysFollowsRedirectsAndDisconnects()
+        public void EndsWhereTheServerSaysFollowsRedirectsAndDisconnects()
         {
             using (var rig = new Rig())
             {
@@ -121,7 +121,7 @@ namespace MahjongTale.Tests.Connector
         }
 
         [Fact]
-        public void Job8_ReconnectsAfterADroppedSocketOrGivesUp()
+        public void ReconnectsAfterADroppedSocketOrGivesUp()
         {
             using (var rig = new Rig())
             {
