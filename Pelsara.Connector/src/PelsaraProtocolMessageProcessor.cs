@@ -6,17 +6,6 @@ using System.Text;
 using Ionic.Zlib;
 using MahjongTaleLogic.Communication.Pelsara.Exceptions;
 
-namespace MahjongTaleLogic.Communication.Pelsara.Exceptions
-{
-    public class CorruptedMessageException : Exception
-    {
-        public CorruptedMessageException(string message)
-            : base(message)
-        {
-        }
-    }
-}
-
 namespace Pelsara.Connector
 {
     public class PelsaraProtocolMessageProcessor
