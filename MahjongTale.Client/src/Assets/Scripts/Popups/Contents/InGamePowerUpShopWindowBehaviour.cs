@@ -4,7 +4,6 @@ using Mahjong.Client;
 using Mahjong.Shared;
 using MahjongTaleLogic.Communication.Enumerations;
 using MahjongTaleLogic.Communication.Messages.Gameplay.PowerUps;
-using MahjongTaleLogic.Communication.Pelsara;
 using SharedScripts.Components.GlobalConfig;
 using MahjongTaleClient.SharedScripts.Systems.Game.Gameplay.PowerUps;
 using MahjongTaleClient.SharedScripts.Systems.UserInterface;

@@ -3,7 +3,6 @@ using Mahjong.Client;
 using Mahjong.Shared;
 using MahjongTaleLogic.Communication.Enumerations;
 using MahjongTaleLogic.Communication.Messages.Gameplay.PowerUps;
-using MahjongTaleLogic.Communication.Pelsara;
 using MahjongTaleClient.SharedScripts.Systems.Game.Gameplay.PowerUps;
 using UnityEngine;
 
